@@ -429,16 +429,16 @@ namespace Plugin_SwitchingRegulator
             // Einheit - Ohm or GOhm
             if (GetObject != null)
             {
-                object obj = GetObject(ObjectEnum.eEinheit);
+                object obj = GetObject(ObjectEnum.NumberFormat);
                  if (obj is string) sEinheit = obj as string;
                  else log.Error("GetObject((ObjectEnum)((int)ObjectEnum.Einheit)) doesn't return a valid string!");
 
-                obj = GetObject(ObjectEnum.eEntriesMax);
+                obj = GetObject(ObjectEnum.LogLimit);
                 if (obj is int) EntriesMax = (int)obj;
                 else log.Error("GetObject((ObjectEnum)((int)ObjectEnum.eEntriesMax))doesn't return a valid interger number!");
 
                 
-                obj = GetObject(ObjectEnum.eResistors);
+                obj = GetObject(ObjectEnum.ResistorListComplete);
                 if (obj is Resistors) 
                 {
                     rs = obj as Resistors;                    
@@ -789,8 +789,8 @@ namespace Plugin_SwitchingRegulator
             }
 
             // Check for other restrictions
-            if (Vref > Vin) { MessageBox.Show(Plugin_SwitchingRegulatorControl.Vrefgroessezero(), Plugin_SwitchingRegulatorControl.Fehler(), MessageBoxButtons.OK, MessageBoxIcon.Error); Fehler = false; }
-            if (Vref <= 0) { MessageBox.Show(Plugin_SwitchingRegulatorControl.VoutgroesserVrefHinweis(), Plugin_SwitchingRegulatorControl.Fehler(), MessageBoxButtons.OK, MessageBoxIcon.Error); Fehler = false; }
+            if (Vref > Vin) { MessageBox.Show(Plugin_SwitchingRegulatorControl.VoutgroesserVrefHinweis(), Plugin_SwitchingRegulatorControl.Fehler(), MessageBoxButtons.OK, MessageBoxIcon.Error); Fehler = false; }
+            if (Vref <= 0) { MessageBox.Show(Plugin_SwitchingRegulatorControl.Vrefgroessezero(), Plugin_SwitchingRegulatorControl.Fehler(), MessageBoxButtons.OK, MessageBoxIcon.Error); Fehler = false; }
 
             if (Vin <= 0) { MessageBox.Show(Plugin_SwitchingRegulatorControl.VoutgroesserZero(), Plugin_SwitchingRegulatorControl.Fehler(), MessageBoxButtons.OK, MessageBoxIcon.Error); Fehler = false; }
             // Tolerance must lie in (0, 100]. The upper bound keeps 1 - Toleranz/100 from going
@@ -1251,10 +1251,10 @@ namespace Plugin_SwitchingRegulator
                         // ListToTable and ListToClipboard read the fields by these indices.
                         string[] addvalue = new string[11];
                         
-                    addvalue[0] = StaticF.ToString(Vout4, "V", sEinheit);
-                    addvalue[1] = StaticF.ToString(fBdiff, "%", sEinheit);
-                    addvalue[2] = StaticF.ToString(vout4m, "V", sEinheit)
-                    + "   " + StaticF.ToString(vout4p, "V", sEinheit);
+                    addvalue[0] = StaticF.ToString(Vout4, "0.000 V", sEinheit);
+                    addvalue[1] = StaticF.ToString(fBdiff, "0.00 '%'", sEinheit);
+                    addvalue[2] = StaticF.ToString(vout4m, "0.000 V", sEinheit)
+                    + "   " + StaticF.ToString(vout4p, "0.000 V", sEinheit);
                     addvalue[3] = resultList[i].R1.sValue;
                     // Reihe 0 marks a constant entered by the user, and -1 a custom or placeholder
                     // resistor shown by its description. Any other value is an E-series number.

@@ -1,0 +1,25 @@
+using System;
+using System.Globalization;
+using System.Threading;
+using System.Windows.Forms;
+using PR_Function;
+
+namespace PluginHost
+{
+    /// <summary>
+    /// An example host: it does the part of the program that loads the plug-in panels.
+    /// </summary>
+    internal static class Program
+    {
+        [STAThread]
+        private static void Main()
+        {
+            Settings settings = new Settings(Application.StartupPath);
+            if (settings.Language != "")
+                Thread.CurrentThread.CurrentUICulture = new CultureInfo(settings.Language);
+            Application.EnableVisualStyles();
+            Application.Run(new HostForm(settings, Application.StartupPath,
+                new Plugin_SwitchingRegulator.Plugin_SwitchingRegulator()));
+        }
+    }
+}
