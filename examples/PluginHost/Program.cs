@@ -19,7 +19,8 @@ namespace PluginHost
                 Thread.CurrentThread.CurrentUICulture = new CultureInfo(settings.Language);
             Application.EnableVisualStyles();
             Application.Run(new HostForm(settings, Application.StartupPath,
-                new Plugin_SwitchingRegulator.Plugin_SwitchingRegulator()));
+                new Plugin_SwitchingRegulator.Plugin_SwitchingRegulator(),
+                new Plugin_VoltageDivider.Plugin_VoltageDivider()));
         }
     }
 }

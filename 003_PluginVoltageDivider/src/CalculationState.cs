@@ -1,0 +1,11 @@
+namespace Plugin_VoltageDivider
+{
+    /// <summary>
+    /// How the last search ended.
+    /// </summary>
+    internal enum CalculationState
+    {
+        none,
+        canceled
+    }
+}
