@@ -15,4 +15,30 @@
 
         internal MessageResources() {
         }
+
+        internal static global::System.Resources.ResourceManager ResourceManager {
+            get {
+                if (object.ReferenceEquals(resourceMan, null)) {
+                    resourceMan = new global::System.Resources.ResourceManager("MessageResources", typeof(MessageResources).Assembly);
+                }
+                return resourceMan;
+            }
+        }
+
+        internal static string PluginName() {
+            return ResourceManager.GetString("PluginName", resourceCulture);
+        }
+
+        internal static string PluginDescription() {
+            return ResourceManager.GetString("PluginDescription", resourceCulture);
+        }
+
+        internal static string ErrorCaption() {
+            return ResourceManager.GetString("ErrorCaption", resourceCulture);
+        }
+
+        /// <summary>A format: {0} is the field that could not be read.</summary>
+        internal static string UnableToParseValue() {
+            return ResourceManager.GetString("UnableToParseValue", resourceCulture);
+        }
     }

@@ -15,4 +15,9 @@
 
         internal ImageResources() {
         }
+
+        /// <summary>The divider's schematic. The art is missing: a blank placeholder.</summary>
+        internal static global::System.Drawing.Image InfoImage() {
+            return new global::System.Drawing.Bitmap(100, 50);
+        }
     }

@@ -20,7 +20,8 @@ namespace PluginHost
             Application.EnableVisualStyles();
             Application.Run(new HostForm(settings, Application.StartupPath,
                 new Plugin_SwitchingRegulator.Plugin_SwitchingRegulator(),
-                new Plugin_VoltageDivider.Plugin_VoltageDivider()));
+                new Plugin_VoltageDivider.Plugin_VoltageDivider(),
+                new Plugin_VoltageDividerBackwards.Plugin_VoltageDividerBackwards()));
         }
     }
 }

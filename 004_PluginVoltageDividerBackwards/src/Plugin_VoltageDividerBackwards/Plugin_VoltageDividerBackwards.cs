@@ -524,7 +524,7 @@ namespace Plugin_VoltageDividerBackwards
 		{
             if (Gop != null)
             {
-                object retObj = Gop(ObjectEnum.displayFormatResistor);
+                object retObj = Gop(ObjectEnum.NumberFormat);
                 if (retObj is string)
                     unitResistor = retObj as string;
                 else
