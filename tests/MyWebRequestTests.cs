@@ -23,11 +23,7 @@ namespace PointlessResistance.Tests
 
         public LoopbackServer(string answer)
         {
-            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            Url = "http://127.0.0.1:" + port + "/";
+            Url = "http://127.0.0.1:" + FreePort() + "/";
             listener.Prefixes.Add(Url);
             listener.Start();
             thread = new Thread(() =>
@@ -50,6 +46,15 @@ namespace PointlessResistance.Tests
             });
             thread.IsBackground = true;
             thread.Start();
+        }
+
+        public static int FreePort()
+        {
+            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            return port;
         }
 
         public void Dispose()

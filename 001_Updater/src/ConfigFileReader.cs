@@ -40,4 +40,24 @@ internal sealed partial class ConfigFileReader
         catch
         {}
     }
+
+    /// <summary>
+    /// Whether the settings node holds an installURL entry.
+    /// </summary>
+    public bool HasInstallURL()
+    {
+        return _xmlNodeSettings != null && _xmlNodeSettings.SelectSingleNode(@"installURL") != null;
+    }
+
+    /// <summary>
+    /// Removes one installURL entry and writes the file back.
+    /// </summary>
+    public void RemoveInstallURL()
+    {
+        if (!HasInstallURL())
+            return;
+        _xmlNodeSettings.RemoveChild(_xmlNodeSettings.SelectSingleNode(@"installURL"));
+        _xmlDocument.Save(_configfile.FullName);
+        Log.Debug(@"installURL removed");
+    }
 }

@@ -1,7 +1,10 @@
 using System;
 using System.Collections.Generic;
+using System.Configuration;
 using System.IO;
+using System.Reflection;
 using System.Windows.Forms;
+using BelvaTra.Updater.Class;
 using PointlessResistanceInterface;
 using PR_Function;
 using PR_Resistor;
@@ -43,6 +46,9 @@ namespace PluginHost
             Height = 760;
             Tabs.Dock = DockStyle.Fill;
             Controls.Add(Tabs);
+            MenuStrip menu = new MenuStrip();
+            menu.Items.Add("Check for updates", null, (sender, e) => CheckForUpdates());
+            Controls.Add(menu);
             foreach (IPlugin plugin in plugins)
                 Tabs.TabPages.Add(new PluginPage(plugin, GetObject));
         }
@@ -56,6 +62,20 @@ namespace PluginHost
                 case ObjectEnum.ResistorListComplete: return resistors;
             }
             return null;
+        }
+
+        /// <summary>
+        /// Asks the update server named in App.config for a newer version and offers it.
+        /// </summary>
+        public void CheckForUpdates()
+        {
+            Update update = new Update(Assembly.GetExecutingAssembly(), ConfigurationManager.AppSettings["UpdateServer"]);
+            if (update.Check() && update.IsAvailable)
+                update.ShowUpdateForm();
+            else if (update.LastError == UpdateErrorStatus.ServerNotAvailable)
+                MessageBox.Show("The update server cannot be reached.", "Update");
+            else
+                MessageBox.Show("There is no update.", "Update");
         }
 
         protected override void OnFormClosing(FormClosingEventArgs e)

@@ -370,11 +370,11 @@ namespace BelvaTra.Updater.Class
 
                     if (File.Exists(path + directoryName + fileName))
                     {
-                        if (!Directory.Exists(@"_TMPUpdater" + directoryName))
+                        if (!Directory.Exists(@"_TMPUpdater/" + directoryName))
                         {
-                            Directory.CreateDirectory(@"_TMPUpdater" + directoryName);
+                            Directory.CreateDirectory(@"_TMPUpdater/" + directoryName);
                         }
-                        File.Move(path + directoryName + fileName, path + @"_TMPUpdater" + directoryName + fileName);
+                        File.Move(path + directoryName + fileName, path + @"_TMPUpdater/" + directoryName + fileName);
                     }
 
                     if (fileName != string.Empty)
