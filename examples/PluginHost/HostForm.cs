@@ -80,9 +80,11 @@ namespace PluginHost
 
         protected override void OnFormClosing(FormClosingEventArgs e)
         {
-            // An embedded panel gets no FormClosing of its own: closing it saves its settings.
+            // An embedded panel gets no FormClosing of its own: closing it saves its settings. A panel
+            // whose tab was never shown was never loaded, and has nothing to save.
             foreach (PluginPage page in Tabs.TabPages)
-                page.Panel.Close();
+                if (page.Panel.IsHandleCreated)
+                    page.Panel.Close();
             settings.Save();
             base.OnFormClosing(e);
         }
