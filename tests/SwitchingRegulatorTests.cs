@@ -119,7 +119,9 @@ namespace PointlessResistance.Tests
         public void InvalidInputShowsItsMessageAndStartsNoSearch()
         {
             Set("x", "5", "1", "1k", "1M", "1k", "1M");
+            Assert.Equal(System.Drawing.Color.OrangeRed, Get<TextBox>("textBoxVref").BackColor);
             Get<Button>("cmdCompute").PerformClick();
+            Assert.Equal(System.Drawing.Color.White, Get<TextBox>("textBoxVref").BackColor);
             HostedPanel.Pump(() => false, 300);
             Assert.Contains("Invalid value for Vref.", hosted.TakeMessages());
             Assert.False(hosted.Field<bool>("threadRunning"));

@@ -22,9 +22,7 @@ namespace PointlessResistance.Tests
         public readonly string Folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
         public readonly HostForm Host;
         public readonly PluginPage Page;
-        /// <summary>The text of each message box shown since the last call of TakeMessages.</summary>
-        private readonly List<string> messages = new List<string>();
-        private readonly System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer();
+        private readonly MessageBoxCloser closer = new MessageBoxCloser();
 
         public HostedPanel(IPlugin plugin, int showCount = 500)
         {
@@ -33,9 +31,6 @@ namespace PointlessResistance.Tests
             settings.ShowCount = showCount;
             Host = new HostForm(settings, Folder, plugin);
             Page = (PluginPage)Host.Tabs.TabPages[0];
-            closer.Interval = 50;
-            closer.Tick += CloseMessageBoxes;
-            closer.Start();
             Host.Show();
             Pump(() => false, 200);
         }
@@ -47,21 +42,7 @@ namespace PointlessResistance.Tests
 
         public List<string> TakeMessages()
         {
-            List<string> taken = new List<string>(messages);
-            messages.Clear();
-            return taken;
-        }
-
-        private void CloseMessageBoxes(object sender, EventArgs e)
-        {
-            foreach (Form form in Application.OpenForms.OfType<Form>().ToList())
-            {
-                FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-                if (text == null)
-                    continue;
-                messages.Add((string)text.GetValue(form));
-                form.Close();
-            }
+            return closer.TakeMessages();
         }
 
         /// <summary>Runs the message loop until the condition holds or the time is up.</summary>
@@ -90,10 +71,51 @@ namespace PointlessResistance.Tests
         {
             if (Host.IsDisposed)
                 return;
-            closer.Stop();
+            closer.Dispose();
             Host.Close();
             Host.Dispose();
             Directory.Delete(Folder, true);
+        }
+    }
+
+    /// <summary>
+    /// Closes every message box as soon as it shows, and keeps its text.
+    /// </summary>
+    internal sealed class MessageBoxCloser : IDisposable
+    {
+        private readonly List<string> messages = new List<string>();
+        private readonly System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
+
+        public MessageBoxCloser()
+        {
+            timer.Interval = 50;
+            timer.Tick += CloseMessageBoxes;
+            timer.Start();
+        }
+
+        /// <summary>The text of each message box shown since the last call.</summary>
+        public List<string> TakeMessages()
+        {
+            List<string> taken = new List<string>(messages);
+            messages.Clear();
+            return taken;
+        }
+
+        private void CloseMessageBoxes(object sender, EventArgs e)
+        {
+            foreach (Form form in Application.OpenForms.OfType<Form>().ToList())
+            {
+                FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                if (text == null)
+                    continue;
+                messages.Add((string)text.GetValue(form));
+                form.Close();
+            }
+        }
+
+        public void Dispose()
+        {
+            timer.Dispose();
         }
     }
 }

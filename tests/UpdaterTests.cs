@@ -103,6 +103,21 @@ namespace PointlessResistance.Tests
         }
 
         [Fact]
+        public void FailedDownloadSaysSoAndInstallsNothing()
+        {
+            Update update = new Update("1.0.0.0", address);
+            update.Check();
+            File.Delete(Path.Combine(releases, "1.1.0.0.zip"));
+            using (MessageBoxCloser closer = new MessageBoxCloser())
+            {
+                Assert.False(update.DoUpdate(true));
+                Assert.Equal(new[] { "The update could not be downloaded." }, closer.TakeMessages());
+            }
+            Assert.Equal(UpdateErrorStatus.UserAbort, update.LastError);
+            Assert.Equal("old", Read("app.txt"));
+        }
+
+        [Fact]
         public void InstallUrlForcesAnUpdateAndIsRemoved()
         {
             string config = Path.Combine(work, "Updater.config");
