@@ -21,7 +21,6 @@ namespace PluginHost
 
         private readonly Settings settings;
         private readonly Resistors resistors;
-        private readonly List<DockContent> panels = new List<DockContent>();
         public readonly TabControl Tabs = new TabControl();
 
         public HostForm(Settings settings, string folder, params IPlugin[] plugins)
