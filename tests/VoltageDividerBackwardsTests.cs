@@ -33,6 +33,18 @@ namespace PointlessResistance.Tests
         }
 
         [Fact]
+        public void DecimalPointVoltageReadsTheSameAgain()
+        {
+            Get<RadioButton>("rbVoltage1").Checked = true;
+            Get<TextBox>("tbVoltage2").Text = "3.3";
+            Calculate();
+            Assert.Equal("6.6", Get<TextBox>("tbResistor2").Text);
+            Calculate();
+            Assert.Equal("6.6", Get<TextBox>("tbResistor2").Text);
+            Assert.Equal("3.3", Get<TextBox>("tbVoltage2").Text);
+        }
+
+        [Fact]
         public void ParallelResistorJoinsItsLeg()
         {
             Get<TextBox>("tbResistor2").Text = "12";

@@ -339,8 +339,8 @@ namespace Plugin_VoltageDividerBackwards
 		bool byteAdd()
 		{
 			bool ret = true;
-			// Dots become commas because parsing below uses the current culture; "4.7" and "4,7"
-			// should read the same where the comma is the decimal separator.
+			// Dots become commas; the voltages below are read with StaticF.ToDouble, so "4.7" and
+			// "4,7" read the same in any culture.
 			tbVoltage2.Text = tbVoltage2.Text.Replace('.', ',');
 
 			tbResistor1.Text = tbResistor1.Text.Replace('.', ',');
@@ -354,7 +354,7 @@ namespace Plugin_VoltageDividerBackwards
 			{
 				// The supply voltage is read from tbResistor2 despite its name; tbVoltage2 holds
 				// the output voltage.
-				in2 = Convert.ToDouble(tbResistor2.Text);
+				in2 = StaticF.ToDouble(tbResistor2.Text);
 			}
 			catch
 			{
@@ -366,7 +366,7 @@ namespace Plugin_VoltageDividerBackwards
 			double in1;
 			try
 			{
-				in1 = Convert.ToDouble(tbVoltage2.Text);
+				in1 = StaticF.ToDouble(tbVoltage2.Text);
 			}
 			catch
 			{
@@ -475,7 +475,7 @@ namespace Plugin_VoltageDividerBackwards
 
 			if (rbVoltage1.Checked)
 			{
-				double u2 = Convert.ToDouble(tbVoltage2.Text);
+				double u2 = StaticF.ToDouble(tbVoltage2.Text);
 				// Output mode solves backwards for the supply: U1 = (Ra+Rb)*U2/Rb. For example,
 				// legs of 1000 and 1000 with U2 = 3 give U1 = 6.
 				double u1 = (uResistor1 + uResistor2) * u2 / uResistor2;
@@ -484,7 +484,7 @@ namespace Plugin_VoltageDividerBackwards
 			}
 			else if (rbVoltage2.Checked)
 			{
-				double u1 = Convert.ToDouble(tbResistor2.Text);
+				double u1 = StaticF.ToDouble(tbResistor2.Text);
 				// Supply mode gives U2 = U1*Rb/(Ra+Rb). For example, U1 = 12 with equal legs gives
 				// 6.
 				double u2 = (uResistor2 / (uResistor1 + uResistor2)) * u1;
