@@ -80,17 +80,24 @@ namespace PointlessResistance.Tests
         [Fact]
         public void FeedbackToVoutSwapsTheGainFormula()
         {
-            Set("1.25", "5.375", "1", "1k", "1k", "3.3k", "1M");
-            Get<RadioButton>("rbtnR1Constant").Checked = true;
-            Get<TextBox>("textBoxR1").Text = "1k";
+            Set("0.8", "1.8", "1", "10k", "100k", "10k", "100k");
+            Get<CheckBox>("checkBoxE12Restore").Checked = false;
+            Get<CheckBox>("checkBoxE24Restore").Checked = true;
             Search();
-            Assert.Empty(hosted.Page.Results.Items);
+            List<string> toGnd = hosted.Page.Results.Items.Cast<ListViewItem>().Select(row => row.SubItems[7].Text + "/" + row.SubItems[3].Text).ToList();
 
             FbToGnd(false);
             Search();
-            ListViewItem row = Assert.Single(hosted.Page.Results.Items.Cast<ListViewItem>());
-            Assert.Equal("3.3k", row.SubItems[7].Text);
-            Assert.Equal(1.25 * (1 + 3300.0 / 1000), Volts(row), 3);
+            List<ListViewItem> toVout = hosted.Page.Results.Items.Cast<ListViewItem>().ToList();
+            Assert.Equal(4, toVout.Count);
+            foreach (ListViewItem row in toVout)
+            {
+                double r12 = StaticF.ResistorConvert(row.SubItems[3].Text);
+                double r34 = StaticF.ResistorConvert(row.SubItems[7].Text);
+                Assert.Equal(0.8 * (1 + r34 / r12), Volts(row), 3);
+            }
+            // The pairs are those found with FB to GND, R1 and R3 swapped.
+            Assert.Equal(toGnd.OrderBy(pair => pair), toVout.Select(row => row.SubItems[3].Text + "/" + row.SubItems[7].Text).OrderBy(pair => pair));
         }
 
         [Fact]

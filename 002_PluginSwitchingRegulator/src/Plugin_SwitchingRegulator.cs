@@ -1068,7 +1068,7 @@ namespace Plugin_SwitchingRegulator
                                         i3start = i3;
                                         i4start = i4;
                                     }
-                                    // Berechnen, ob schon kleiner als MinFactor
+                                    // Berechnen, ob schon kleiner als MinFactor (FB nach Vout: größer als MaxFactor)
                                     double faktorTest;
                                     // With FB to GND the gain is 1 + R12/R34; otherwise the roles
                                     // swap to 1 + R34/R12. The same rule is used in
@@ -1081,10 +1081,11 @@ namespace Plugin_SwitchingRegulator
                                     {
                                         faktorTest = 1 + ((double)actvalueR34 / (double)actvalueR12);
                                     }
-                                    // A factor below the window leaves the rest of this R4 loop
+                                    // A factor past the window leaves the rest of this R4 loop
                                     // and, through breakInnerLoop, the rest of the R3 loop for the
-                                    // current R1/R2 pair.
-                                    if (faktorTest < minFactor)
+                                    // current R1/R2 pair: below it with FB to GND, where the factor
+                                    // falls as R34 grows, above it with FB to Vout, where it rises.
+                                    if (Plugin_SwitchingRegulatorSettings.Default.FBToGND ? faktorTest < minFactor : faktorTest > maxFactor)
                                     {
                                         breakInnerLoop = true;
                                         break;
