@@ -68,13 +68,28 @@ namespace PluginHost
         /// </summary>
         public void CheckForUpdates()
         {
-            Update update = new Update(Assembly.GetExecutingAssembly(), ConfigurationManager.AppSettings["UpdateServer"]);
+            Update update = NewUpdate();
             if (update.Check() && update.IsAvailable)
                 update.ShowUpdateForm();
             else if (update.LastError == UpdateErrorStatus.ServerNotAvailable)
                 MessageBox.Show("The update server cannot be reached.", "Update");
             else
                 MessageBox.Show("There is no update.", "Update");
+        }
+
+        /// <summary>
+        /// Runs the update that a restart with -update asks for: DoUpdate shows the history itself.
+        /// </summary>
+        public void RunRequestedUpdate()
+        {
+            Update update = NewUpdate();
+            if (update.Check() && update.IsAvailable)
+                update.DoUpdate(false);
+        }
+
+        private static Update NewUpdate()
+        {
+            return new Update(Assembly.GetExecutingAssembly(), ConfigurationManager.AppSettings["UpdateServer"]);
         }
 
         protected override void OnFormClosing(FormClosingEventArgs e)

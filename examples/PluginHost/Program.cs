@@ -12,16 +12,20 @@ namespace PluginHost
     internal static class Program
     {
         [STAThread]
-        private static void Main()
+        private static void Main(string[] args)
         {
             Settings settings = new Settings(Application.StartupPath);
             if (settings.Language != "")
                 Thread.CurrentThread.CurrentUICulture = new CultureInfo(settings.Language);
             Application.EnableVisualStyles();
-            Application.Run(new HostForm(settings, Application.StartupPath,
+            HostForm host = new HostForm(settings, Application.StartupPath,
                 new Plugin_SwitchingRegulator.Plugin_SwitchingRegulator(),
                 new Plugin_VoltageDivider.Plugin_VoltageDivider(),
-                new Plugin_VoltageDividerBackwards.Plugin_VoltageDividerBackwards()));
+                new Plugin_VoltageDividerBackwards.Plugin_VoltageDividerBackwards());
+            // The updater restarts the program with -update to carry on with the update.
+            if (Array.IndexOf(args, "-update") >= 0)
+                host.Shown += (sender, e) => host.RunRequestedUpdate();
+            Application.Run(host);
         }
     }
 }
