@@ -31,8 +31,8 @@ namespace PointlessResistance.Tests
             server.Start();
             Release("1.1.0.0", "new");
             File.WriteAllText(Path.Combine(releases, "changelog.xml"),
-                "<changelog><version number=\"1.0.0.0\" date=\"2026-01-01\"><change><type>Bug</type><author>old</author><description>old</description></change></version>" +
-                "<version number=\"1.1.0.0\" date=\"2026-12-01\"><change><type>Feature</type><author>anna</author><description>faster search</description></change>" +
+                "<changelog><!-- newest last --><version number=\"1.0.0.0\" date=\"2026-01-01\"><change><type>Bug</type><author>old</author><description>old</description></change></version>" +
+                "<version number=\"1.1.0.0\" date=\"2026-12-01\"><!-- two changes --><change><type>Feature</type><author>anna</author><description>faster search</description></change>" +
                 "<change><type>KnownBug</type><author>ben</author><description>slow print</description></change></version></changelog>");
             File.WriteAllText(Path.Combine(work, "app.txt"), "old");
             File.WriteAllText(Path.Combine(work, "sub", "data.txt"), "old");
@@ -121,7 +121,7 @@ namespace PointlessResistance.Tests
         public void InstallUrlForcesAnUpdateAndIsRemoved()
         {
             string config = Path.Combine(work, "Updater.config");
-            File.WriteAllText(config, "<root><settings><installURL>a</installURL><installURL>b</installURL><language>en</language></settings></root>");
+            File.WriteAllText(config, "<?xml version=\"1.0\" encoding=\"utf-8\"?><root><settings><installURL>a</installURL><installURL>b</installURL><language>en</language></settings></root>");
             Update update = new Update("1.1.0.0", address);
             Assert.True(update.Check());
             Assert.True(update.IsAvailable);

@@ -24,7 +24,7 @@ internal sealed partial class ConfigFileReader
                 Log.Debug(@"Config-File found");
                 _xmlDocument = new XmlDocument();
                 _xmlDocument.Load(_configfile.FullName);
-                _xmlNodeRoot = _xmlDocument.FirstChild;
+                _xmlNodeRoot = _xmlDocument.DocumentElement;
                 if (_xmlNodeRoot.Name == @"root" && _xmlNodeRoot.HasChildNodes)
                 {
                     _xmlNodeSettings = _xmlNodeRoot.FirstChild;

@@ -248,7 +248,7 @@ namespace BelvaTra.Updater.Class
                         default:
                             {
                                 LastError = UpdateErrorStatus.UserAbort;
-                                return true;
+                                return false;
                             }
                     }
                 }

@@ -175,7 +175,7 @@ namespace BelvaTra.Updater.Gui
                         }
                 }
             }
-            XmlNodeList xmlVersion = xmlDoc.DocumentElement.ChildNodes;
+            XmlNodeList xmlVersion = xmlDoc.DocumentElement.SelectNodes("*");
             foreach (XmlNode xn in xmlVersion)
             {
                 var listVerionHistoryItem = new ListViewGroup();
@@ -193,7 +193,7 @@ namespace BelvaTra.Updater.Gui
                 }
                 listView1.Groups.Add(listVerionHistoryItem);
 
-                foreach (XmlNode xn2 in xn.ChildNodes)
+                foreach (XmlNode xn2 in xn.SelectNodes("*"))
                 {
                     var item = new ListViewItem();
                     var itemType = VersionHistoryItemType.undef;
@@ -206,7 +206,7 @@ namespace BelvaTra.Updater.Gui
                         {
                             case "type":
                                 {
-                                    itemType = (VersionHistoryItemType)Enum.Parse(typeof(VersionHistoryItemType), xn3.InnerText);
+                                    Enum.TryParse(xn3.InnerText, out itemType);
                                     break;
                                 }
                             case "author":
