@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using PR_Function;
 using Xunit;
@@ -71,6 +72,10 @@ namespace PointlessResistance.Tests
                 double r12 = StaticF.ResistorConvert(item.SubItems[3].Text);
                 double r34 = StaticF.ResistorConvert(item.SubItems[7].Text);
                 Assert.Equal(Volts(item), 1.25 * (1 + r12 / r34), 3);
+                // The range takes R1 and R3 alone (R2 and R4 unused) at their 10 % tolerance.
+                string[] range = item.SubItems[2].Text.Split(new[] { "   " }, StringSplitOptions.None);
+                Assert.Equal(1.25 * (1 + 0.9 * r12 / (1.1 * r34)), StaticF.ToDouble(range[0].Replace(" V", "")), 3);
+                Assert.Equal(1.25 * (1 + 1.1 * r12 / (0.9 * r34)), StaticF.ToDouble(range[1].Replace(" V", "")), 3);
             }
             Assert.Equal(string.Format("{0} results found.", results.Items.Count), hosted.Page.Status.Text);
             Assert.Equal(0, results.Columns[5].Width);
@@ -98,6 +103,21 @@ namespace PointlessResistance.Tests
             }
             // The pairs are those found with FB to GND, R1 and R3 swapped.
             Assert.Equal(toGnd.OrderBy(pair => pair), toVout.Select(row => row.SubItems[3].Text + "/" + row.SubItems[7].Text).OrderBy(pair => pair));
+        }
+
+        [Fact]
+        public void OverlappingWindowsLoseNoPair()
+        {
+            // 2 V from 1 V at 15 %: R1/R3 from 0.74 to 1.35, so each value pairs with itself and
+            // both neighbours, and the R3 hits of one R1 overlap those of the next.
+            Set("1", "2", "15", "10k", "100k", "10k", "100k");
+            Search();
+            double[] e12 = { 10e3, 12e3, 15e3, 18e3, 22e3, 27e3, 33e3, 39e3, 47e3, 56e3, 68e3, 82e3, 100e3 };
+            IEnumerable<string> expected = from r1 in e12 from r3 in e12
+                                           where 1 + r1 / r3 >= 2 / 1.15 && 1 + r1 / r3 <= 2 / 0.85
+                                           select r1 + "/" + r3;
+            Assert.Equal(expected.OrderBy(pair => pair), hosted.Page.Results.Items.Cast<ListViewItem>()
+                .Select(row => StaticF.ResistorConvert(row.SubItems[3].Text) + "/" + StaticF.ResistorConvert(row.SubItems[7].Text)).OrderBy(pair => pair));
         }
 
         [Fact]
@@ -158,6 +178,9 @@ namespace PointlessResistance.Tests
             Assert.True(hosted.Field<bool>("threadRunning"));
             Assert.Equal("Cancel", compute.Text);
             compute.PerformClick();
+            // Enter in a field before the cancelled search has ended starts no second search.
+            typeof(Control).GetMethod("OnKeyUp", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Get<TextBox>("textBoxVout"), new object[] { new KeyEventArgs(Keys.Return) });
+            Assert.False(hosted.Field<bool>("threadRunning"));
             Assert.True(HostedPanel.Pump(() => compute.Enabled));
             Assert.Equal("Calculate", compute.Text);
             Assert.Empty(hosted.Page.Results.Items);

@@ -472,10 +472,11 @@ namespace Plugin_SwitchingRegulator
 
         /// <summary>
         /// Enter in any input field acts like the compute button, so during a search it cancels.
+        /// While a cancelled search ends, the button is disabled and Enter does nothing.
         /// </summary>
         void _KeyUp(object sender, KeyEventArgs e)
         {
-            if (e.KeyCode == Keys.Return)
+            if (e.KeyCode == Keys.Return && cmdCompute.Enabled)
             {
                 cmdCompute_Click(null, null);
             }
@@ -1024,9 +1025,9 @@ namespace Plugin_SwitchingRegulator
                             for (int i3 = i3start; i3 < r4.Count; i3++)
                             {
                                 breakInnerLoop = false;
-                                // loesunggefunden stays false in this method, so the start indices
-                                // are taken again on every pass.
-                                if (loesunggefunden != true)
+                                // Until the first in-range R3/R4 pair is found, and always when R3
+                                // and R4 search the same collection, R4 starts anew for each R3.
+                                if (loesunggefunden != true || r4 == r5)
                                 {
                                     // Same reference comparison as for R1/R2. When R3 and R4 both
                                     // search the same collection, only one order of each parallel
@@ -1067,6 +1068,7 @@ namespace Plugin_SwitchingRegulator
                                     {
                                         i3start = i3;
                                         i4start = i4;
+                                        loesunggefunden = true;
                                     }
                                     // Berechnen, ob schon kleiner als MinFactor (FB nach Vout: größer als MaxFactor)
                                     double faktorTest;
@@ -1122,6 +1124,7 @@ namespace Plugin_SwitchingRegulator
                 catch (Exception e)
                 {
                     log.Error(e.Message);
+                    FailuerReport = reportStatus.InvalidValue;
                 }
 
             finally
@@ -1207,17 +1210,18 @@ namespace Plugin_SwitchingRegulator
                             double r2m;
                             // Worst case with FB to GND: R12 at +tolerance and R34 at -tolerance
                             // raise the output. With R12 = R34 = 10k at 1 % and Vref 1 V, that is
-                            // about 1 + 10.1/9.9 ≈ 2.02 V against a typical 2 V.
-                            r2m = ((100 - resultList[i].R3.Toleranze) / 100) * resultList[i].R3.Value * ((100 - resultList[i].R4.Toleranze) / 100) * resultList[i].R4.Value / (((100 - resultList[i].R3.Toleranze) / 100) * resultList[i].R3.Value +
+                            // about 1 + 10.1/9.9 ≈ 2.02 V against a typical 2 V. An unused R2 or R4
+                            // (Reihe -1) leaves its leg to R1 or R3 alone, as in the search.
+                            r2m = resultList[i].R4.Reihe == -1 ? ((100 - resultList[i].R3.Toleranze) / 100) * resultList[i].R3.Value : ((100 - resultList[i].R3.Toleranze) / 100) * resultList[i].R3.Value * ((100 - resultList[i].R4.Toleranze) / 100) * resultList[i].R4.Value / (((100 - resultList[i].R3.Toleranze) / 100) * resultList[i].R3.Value +
                                                                                   ((100 - resultList[i].R4.Toleranze) / 100) * resultList[i].R4.Value);
                             double r1m;
-                            r1m = ((100 + resultList[i].R1.Toleranze) / 100) * resultList[i].R1.Value * ((100 + resultList[i].R2.Toleranze) / 100) * resultList[i].R2.Value / (((100 + resultList[i].R1.Toleranze) / 100) * resultList[i].R1.Value +
+                            r1m = resultList[i].R2.Reihe == -1 ? ((100 + resultList[i].R1.Toleranze) / 100) * resultList[i].R1.Value : ((100 + resultList[i].R1.Toleranze) / 100) * resultList[i].R1.Value * ((100 + resultList[i].R2.Toleranze) / 100) * resultList[i].R2.Value / (((100 + resultList[i].R1.Toleranze) / 100) * resultList[i].R1.Value +
                                                                                   ((100 + resultList[i].R2.Toleranze) / 100) * resultList[i].R2.Value);
                             double r3m;
-                            r3m = ((-resultList[i].R1.Toleranze / 100) + 1) * resultList[i].R1.Value * ((-resultList[i].R2.Toleranze / 100) + 1) * resultList[i].R2.Value / ((((-resultList[i].R1.Toleranze / 100) + 1) * resultList[i].R1.Value) +
+                            r3m = resultList[i].R2.Reihe == -1 ? ((-resultList[i].R1.Toleranze / 100) + 1) * resultList[i].R1.Value : ((-resultList[i].R1.Toleranze / 100) + 1) * resultList[i].R1.Value * ((-resultList[i].R2.Toleranze / 100) + 1) * resultList[i].R2.Value / ((((-resultList[i].R1.Toleranze / 100) + 1) * resultList[i].R1.Value) +
                                                                                   (((-resultList[i].R2.Toleranze / 100) + 1) * resultList[i].R2.Value));
                             double r4m;
-                            r4m = ((resultList[i].R3.Toleranze / 100) + 1) * resultList[i].R3.Value * ((resultList[i].R4.Toleranze / 100) + 1) * resultList[i].R4.Value / ((((resultList[i].R3.Toleranze / 100) + 1) * resultList[i].R3.Value) +
+                            r4m = resultList[i].R4.Reihe == -1 ? ((resultList[i].R3.Toleranze / 100) + 1) * resultList[i].R3.Value : ((resultList[i].R3.Toleranze / 100) + 1) * resultList[i].R3.Value * ((resultList[i].R4.Toleranze / 100) + 1) * resultList[i].R4.Value / ((((resultList[i].R3.Toleranze / 100) + 1) * resultList[i].R3.Value) +
                                                                                   (((resultList[i].R4.Toleranze / 100) + 1) * resultList[i].R4.Value));
                             // vout4m pairs the low R12 (r3m) with the high R34 (r4m), giving the
                             // lowest output. vout4p pairs r1m with r2m, giving the highest.
@@ -1232,16 +1236,16 @@ namespace Plugin_SwitchingRegulator
                             double r2m;
                             // With FB to Vout the gain is 1 + R34/R12, so the tolerance signs are
                             // mirrored compared with the branch above.
-                            r2m = ((100 + resultList[i].R3.Toleranze) / 100) * resultList[i].R3.Value * ((100 + resultList[i].R4.Toleranze) / 100) * resultList[i].R4.Value / (((100 + resultList[i].R3.Toleranze) / 100) * resultList[i].R3.Value +
+                            r2m = resultList[i].R4.Reihe == -1 ? ((100 + resultList[i].R3.Toleranze) / 100) * resultList[i].R3.Value : ((100 + resultList[i].R3.Toleranze) / 100) * resultList[i].R3.Value * ((100 + resultList[i].R4.Toleranze) / 100) * resultList[i].R4.Value / (((100 + resultList[i].R3.Toleranze) / 100) * resultList[i].R3.Value +
                                                                                   ((100 + resultList[i].R4.Toleranze) / 100) * resultList[i].R4.Value);
                             double r1m;
-                            r1m = ((100 - resultList[i].R1.Toleranze) / 100) * resultList[i].R1.Value * ((100 - resultList[i].R2.Toleranze) / 100) * resultList[i].R2.Value / ((((100 - resultList[i].R1.Toleranze) / 100) * resultList[i].R1.Value) +
+                            r1m = resultList[i].R2.Reihe == -1 ? ((100 - resultList[i].R1.Toleranze) / 100) * resultList[i].R1.Value : ((100 - resultList[i].R1.Toleranze) / 100) * resultList[i].R1.Value * ((100 - resultList[i].R2.Toleranze) / 100) * resultList[i].R2.Value / ((((100 - resultList[i].R1.Toleranze) / 100) * resultList[i].R1.Value) +
                                                                                   (((100 - resultList[i].R2.Toleranze) / 100) * resultList[i].R2.Value));
                             double r3m;
-                            r3m = ((resultList[i].R1.Toleranze / 100) + 1) * resultList[i].R1.Value * ((resultList[i].R2.Toleranze / 100) + 1) * resultList[i].R2.Value / ((((resultList[i].R1.Toleranze / 100) + 1) * resultList[i].R1.Value) +
+                            r3m = resultList[i].R2.Reihe == -1 ? ((resultList[i].R1.Toleranze / 100) + 1) * resultList[i].R1.Value : ((resultList[i].R1.Toleranze / 100) + 1) * resultList[i].R1.Value * ((resultList[i].R2.Toleranze / 100) + 1) * resultList[i].R2.Value / ((((resultList[i].R1.Toleranze / 100) + 1) * resultList[i].R1.Value) +
                                                                                   (((resultList[i].R2.Toleranze / 100) + 1) * resultList[i].R2.Value));
                             double r4m;
-                            r4m = ((-resultList[i].R3.Toleranze / 100) + 1) * resultList[i].R3.Value * ((-resultList[i].R4.Toleranze / 100) + 1) * resultList[i].R4.Value / ((((-resultList[i].R3.Toleranze / 100) + 1) * resultList[i].R3.Value) +
+                            r4m = resultList[i].R4.Reihe == -1 ? ((-resultList[i].R3.Toleranze / 100) + 1) * resultList[i].R3.Value : ((-resultList[i].R3.Toleranze / 100) + 1) * resultList[i].R3.Value * ((-resultList[i].R4.Toleranze / 100) + 1) * resultList[i].R4.Value / ((((-resultList[i].R3.Toleranze / 100) + 1) * resultList[i].R3.Value) +
                                                                                   (((-resultList[i].R4.Toleranze / 100) + 1) * resultList[i].R4.Value));
                             vout4m = Vref * (1 + (r4m / r3m));
                             vout4p = Vref * (1 + (r2m / r1m));
