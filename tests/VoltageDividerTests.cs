@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using PointlessResistanceInterface;
 using PR_Function;
@@ -60,6 +62,12 @@ namespace PointlessResistance.Tests
                 double uout = 12 * r3 / (r1 + r3);
                 Assert.InRange(uout, 3.3 * 0.99, 3.3 * 1.01);
                 Assert.Equal(uout, StaticF.ToDouble(item.SubItems[0].Text), 6);
+                // The range takes R1 and R3 alone (R2 and R4 unused) at their 10 % tolerance:
+                // lowest, then highest output, joined by a hidden separator.
+                double low = (-10.0 / 100 + 1) * r3, high = (10.0 / 100 + 1) * r3;
+                string format = Get<string>("numberFormat");
+                Assert.Equal(StaticF.ToString(low * 12 / (low + (10.0 / 100 + 1) * r1), "", format)
+                    + StaticF.ToString(high * 12 / (high + (-10.0 / 100 + 1) * r1), "", format), item.SubItems[2].Text);
             }
             // The status texts stay hidden: the count is raised through an empty format.
             Assert.Equal("", statuses[statuses.Count - 1]);
@@ -72,6 +80,23 @@ namespace PointlessResistance.Tests
             Get<RadioButton>("rbtnR4Search").Checked = true;
             Search();
             Assert.Equal(20, hosted.Page.Results.Items.Count);
+        }
+
+        [Fact]
+        public void OverlappingWindowsLoseNoPair()
+        {
+            // 6 V from 12 V at 15 %: R1/R3 from 0.74 to 1.35, so each value pairs with itself and
+            // both neighbours, and the R3 hits of one R1 overlap those of the next.
+            Set("12", "6", "15");
+            Get<TextBox>("txtR12Min").Text = Get<TextBox>("txtR34Min").Text = "10k";
+            Get<TextBox>("txtR12Max").Text = Get<TextBox>("txtR34Max").Text = "33k";
+            Search();
+            double[] e12 = { 10e3, 12e3, 15e3, 18e3, 22e3, 27e3, 33e3 };
+            IEnumerable<string> expected = from r1 in e12 from r3 in e12
+                                           where r3 / (r1 + r3) > 0.425 && r3 / (r1 + r3) < 0.575
+                                           select r1 + "/" + r3;
+            Assert.Equal(expected.OrderBy(pair => pair), hosted.Page.Results.Items.Cast<ListViewItem>()
+                .Select(row => StaticF.ResistorConvert(row.SubItems[3].Text) + "/" + StaticF.ResistorConvert(row.SubItems[7].Text)).OrderBy(pair => pair));
         }
 
         [Fact]
@@ -104,6 +129,9 @@ namespace PointlessResistance.Tests
             start.PerformClick();
             Assert.True(Get<bool>("isRunning"));
             start.PerformClick();
+            // Enter in a field before the cancelled search has ended starts no second search.
+            typeof(Control).GetMethod("OnKeyUp", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Get<TextBox>("txtUout"), new object[] { new KeyEventArgs(Keys.Return) });
+            Assert.False(Get<bool>("isRunning"));
             Assert.True(HostedPanel.Pump(() => start.Enabled));
             Assert.Equal("canceled", Get<object>("calculationState").ToString());
             Assert.Empty(hosted.Page.Results.Items);

@@ -1444,13 +1444,13 @@ namespace Plugin_VoltageDivider
                         if ((rgesErrorUnfiltered >= r12GesMin) && (rgesErrorUnfiltered <= r12GesMax))
 
                         {
-                            // indexR3 persists across all i and j iterations. Pairs found for an
-                            // earlier R1/R2 narrow the R3 search for every later one.
+                            // indexR3 persists across all i and j iterations. Every later R1/R2
+                            // starts R3 at the first index that gave an in-range R34.
                             for (int k = indexR3; k < colR3.Count; k++)
                             {
                                 bufferFull = false;
 
-                                if (!match2)
+                                if (!match2 || colR3 == colR4)
                                 {
                                     // Same duplicate suppression as for R1/R2, applied to the
                                     // R3/R4 leg.
@@ -1479,13 +1479,13 @@ namespace Plugin_VoltageDivider
 
                                         // The first R3/R4 pair inside the r34 range is remembered
                                         // as the start index for later k and l loops. Once match2
-                                        // is true, indexR4 is no longer reset per k. match2 is
-                                        // never set in this method, so every k rescans from
-                                        // indexR4.
+                                        // is true, indexR4 is reset per k only when R3 and R4
+                                        // search the same collection.
                                         if (!match2)
                                         {
                                             indexR3 = k;
                                             indexR4 = l;
+                                            match2 = true;
                                         }
 
                                         // This is the divider ratio: the lower leg (R3||R4) over
@@ -1614,12 +1614,13 @@ namespace Plugin_VoltageDivider
                     double rMaxMessunsicherheit = 0;
 
                     // Worst case with a high output: the lower leg (R3||R4) at +tolerance and the
-                    // upper leg (R1||R2) at -tolerance.
-                    rMaxMessunsicherheit = (RowData.R3.Toleranze / 100 + 1) * RowData.R3.Value
+                    // upper leg (R1||R2) at -tolerance. An unused R2 or R4 (Reihe -1) leaves its
+                    // leg to R1 or R3 alone, as in the search.
+                    rMaxMessunsicherheit = RowData.R4.Reihe == -1 ? (RowData.R3.Toleranze / 100 + 1) * RowData.R3.Value : (RowData.R3.Toleranze / 100 + 1) * RowData.R3.Value
                         * (RowData.R4.Toleranze / 100 + 1) * RowData.R4.Value
                         / ((RowData.R3.Toleranze / 100 + 1) * RowData.R3.Value + (RowData.R4.Toleranze / 100 + 1) * RowData.R4.Value);
 
-                    double rMinFehlerunsicherheit = (-RowData.R1.Toleranze / 100 + 1) * RowData.R1.Value
+                    double rMinFehlerunsicherheit = RowData.R2.Reihe == -1 ? (-RowData.R1.Toleranze / 100 + 1) * RowData.R1.Value : (-RowData.R1.Toleranze / 100 + 1) * RowData.R1.Value
                         * (-RowData.R2.Toleranze / 100 + 1) * RowData.R2.Value
                         / ((-RowData.R1.Toleranze / 100 + 1) * RowData.R1.Value + (-RowData.R2.Toleranze / 100 + 1) * RowData.R2.Value);
 
@@ -1628,11 +1629,11 @@ namespace Plugin_VoltageDivider
                     // Opposite worst case: lower leg at -tolerance, upper leg at +tolerance,
                     // giving the lowest output. The range column shows the low value, then the
                     // high value.
-                    rMaxMessunsicherheit = (-RowData.R3.Toleranze / 100 + 1) * RowData.R3.Value
+                    rMaxMessunsicherheit = RowData.R4.Reihe == -1 ? (-RowData.R3.Toleranze / 100 + 1) * RowData.R3.Value : (-RowData.R3.Toleranze / 100 + 1) * RowData.R3.Value
                         * (-RowData.R4.Toleranze / 100 + 1) * RowData.R4.Value
                         / ((-RowData.R3.Toleranze / 100 + 1) * RowData.R3.Value + (-RowData.R4.Toleranze / 100 + 1) * RowData.R4.Value);
 
-                    rMinFehlerunsicherheit = (RowData.R1.Toleranze / 100 + 1) * RowData.R1.Value
+                    rMinFehlerunsicherheit = RowData.R2.Reihe == -1 ? (RowData.R1.Toleranze / 100 + 1) * RowData.R1.Value : (RowData.R1.Toleranze / 100 + 1) * RowData.R1.Value
                         * (RowData.R2.Toleranze / 100 + 1) * RowData.R2.Value
                         / ((RowData.R1.Toleranze / 100 + 1) * RowData.R1.Value + (RowData.R2.Toleranze / 100 + 1) * RowData.R2.Value);
 
@@ -1753,7 +1754,8 @@ namespace Plugin_VoltageDivider
 
         private void textBox_KeyUp(object sender, KeyEventArgs e)
         {
-            if (e.KeyCode == Keys.Return)
+            // While a cancelled search ends, the start button is disabled and Enter does nothing.
+            if (e.KeyCode == Keys.Return && btnStart.Enabled)
             {
                 btnStart_Click(null, null);
             }
