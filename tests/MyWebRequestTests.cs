@@ -12,6 +12,7 @@ namespace PointlessResistance.Tests
 {
     /// <summary>
     /// A one-request HTTP server on 127.0.0.1 that answers with a fixed body and keeps what it got.
+    /// With a pause, the body goes out in two parts that far apart.
     /// </summary>
     internal sealed class LoopbackServer : IDisposable
     {
@@ -21,7 +22,7 @@ namespace PointlessResistance.Tests
         public string ReceivedBody { get; private set; }
         public string ReceivedAuthorization { get; private set; }
 
-        public LoopbackServer(string answer)
+        public LoopbackServer(string answer, int pause = 0)
         {
             Url = "http://127.0.0.1:" + FreePort() + "/";
             listener.Prefixes.Add(Url);
@@ -41,7 +42,11 @@ namespace PointlessResistance.Tests
                 using (StreamReader reader = new StreamReader(context.Request.InputStream))
                     ReceivedBody = reader.ReadToEnd();
                 byte[] data = Encoding.UTF8.GetBytes(answer);
-                context.Response.OutputStream.Write(data, 0, data.Length);
+                int sent = pause > 0 ? data.Length / 2 : 0;
+                context.Response.OutputStream.Write(data, 0, sent);
+                context.Response.OutputStream.Flush();
+                Thread.Sleep(pause);
+                context.Response.OutputStream.Write(data, sent, data.Length - sent);
                 context.Response.Close();
             });
             thread.IsBackground = true;
@@ -73,6 +78,8 @@ namespace PointlessResistance.Tests
                 Assert.Equal("ab", MyWebRequest.GetUrlResponse(server.Url));
             using (LoopbackServer server = new LoopbackServer("a\r\nb"))
                 Assert.Equal("a\nb\n", MyWebRequest.GetUrlResponse(server.Url, true));
+            using (LoopbackServer server = new LoopbackServer("a\r\nb\r\nc", 300))
+                Assert.Equal("abc", MyWebRequest.GetUrlResponse(server.Url));
         }
 
         [Fact]
@@ -94,9 +101,10 @@ namespace PointlessResistance.Tests
                 List<KeyValuePair<string, string>> values = new List<KeyValuePair<string, string>>();
                 values.Add(new KeyValuePair<string, string>("a", "1+2"));
                 values.Add(new KeyValuePair<string, string>("b", "x@y/z"));
+                values.Add(new KeyValuePair<string, string>("c", "5 Ω"));
                 Assert.Equal("done", MyWebRequest.PostUrlResponse(server.Url, values));
                 server.Dispose();
-                Assert.Equal("$07a$061$012$07b$06x$05y$04z", server.ReceivedBody);
+                Assert.Equal("$07a$061$012$07b$06x$05y$04z$07c$065 Ω", server.ReceivedBody);
             }
         }
 

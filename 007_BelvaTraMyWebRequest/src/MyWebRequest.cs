@@ -48,12 +48,13 @@ namespace BelvaTra.MyWebRequest
                 Encoding srcEncoding = Encoding.GetEncoding("utf-8");
                 StreamReader sr = new StreamReader(ws.GetResponseStream(), srcEncoding);
                 StringBuilder sb = new StringBuilder();
-                // Peek returns -1 only at the end of the stream. ReadLine strips "\r\n" or "\n",
-                // so without bReturnLinefeed all lines run together. With it, every line,
-                // including the last, ends in "\n".
-                while (-1 != sr.Peek()) // Peek():Returns the next available character but doesn't actually read it from the input stream.
+                // ReadLine returns null only at the end of the stream, also when the body comes in
+                // several parts. It strips "\r\n" or "\n", so without bReturnLinefeed all lines
+                // run together. With it, every line, including the last, ends in "\n".
+                string line;
+                while (null != (line = sr.ReadLine()))
                 {
-                    sb.Append(sr.ReadLine());
+                    sb.Append(line);
 
                     if (bReturnLinefeed)
                     {
@@ -149,13 +150,13 @@ namespace BelvaTra.MyWebRequest
                 // result. "$" itself is left as is.
                 strPostData = strPostData.Replace("&", "$07");
 
-                // Set total length of the data to send.
-                req.ContentLength = strPostData.Length;
+                // Set total length of the data to send: its UTF-8 bytes.
+                req.ContentLength = Encoding.UTF8.GetByteCount(strPostData);
 
                 // Use StreamWriter to write data into RequestStream.
-                StreamWriter stmWriter = new StreamWriter(req.GetRequestStream(), Encoding.ASCII);
-                // ContentLength was set from the character count. ASCII writes one byte per
-                // character, so the two agree, and any non-ASCII character is written as "?".
+                StreamWriter stmWriter = new StreamWriter(req.GetRequestStream(), new UTF8Encoding(false));
+                // UTF-8 without a byte-order mark, so the bytes written are those counted for
+                // ContentLength, and a non-ASCII character is sent as itself.
                 stmWriter.Write(strPostData);
                 stmWriter.Close();
 
