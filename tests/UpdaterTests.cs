@@ -152,7 +152,7 @@ namespace PointlessResistance.Tests
             Update update = new Update("1.0.0.0", address);
             Assert.False(update.ShowUpdateForm());
 
-            Assert.Equal("1.0.0.0", shown.Controls.Find("labelNeuVersionText", true)[0].Text);
+            Assert.Equal("1.0.0.0", shown.Controls.Find("labelAktuellVersion", true)[0].Text);
             Assert.Equal("1.1.0.0", shown.Controls.Find("labelNeuVersion", true)[0].Text);
             ListViewGroup group = Assert.Single(list.Groups.Cast<ListViewGroup>());
             Assert.Equal("2026-12-01", group.Header);

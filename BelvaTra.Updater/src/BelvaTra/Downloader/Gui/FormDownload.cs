@@ -24,7 +24,7 @@ namespace BelvaTra.Downloader.Gui
         {
             _url = new Uri(url);
             _file = folder + _url.Segments[_url.Segments.Length - 1];
-            _client.DownloadProgressChanged += (sender, e) => SetSttaus(e.ProgressPercentage);
+            _client.DownloadProgressChanged += (sender, e) => SetStatus(e.ProgressPercentage);
             _client.DownloadFileCompleted += Completed;
         }
 
@@ -45,7 +45,7 @@ namespace BelvaTra.Downloader.Gui
                 DialogResult = DialogResult.Abort;
                 return;
             }
-            SetSttaus(100);
+            SetStatus(100);
             DialogResult = DialogResult.OK;
         }
 

@@ -230,9 +230,7 @@ namespace BelvaTra.Updater.Class
                 if (!silent)
                 {
                     var updateForm = new FormUpdate(getVersionHistory(), _oldVersion, _newVersion);
-                    var MyDialogResult = updateForm.ShowDialog();
-
-                    switch (MyDialogResult)
+                    switch (updateForm.ShowDialog())
                     {
                         case DialogResult.OK:
                             {
@@ -253,9 +251,9 @@ namespace BelvaTra.Updater.Class
                     }
                 }
                 FormDownload downloadUpdateForm = new FormDownload(_server + _newVersion.ToString() + ".zip", @".\");
-                if (((Form)downloadUpdateForm).ShowDialog() != DialogResult.OK)
+                if (downloadUpdateForm.ShowDialog() != DialogResult.OK)
                 {
-                    var dres = MessageBox.Show(MessageResources.Update_DownloadUpdateFaild, @"Update - Fehler", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    MessageBox.Show(MessageResources.Update_DownloadUpdateFaild, @"Update - Fehler", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     LastError = UpdateErrorStatus.UserAbort;
                     return false;
                 }
@@ -334,10 +332,10 @@ namespace BelvaTra.Updater.Class
 
         private XmlDocument getVersionHistory() {
             string url = _server + "api/GetChangeLog/" + _oldVersion.ToString() + "/" + MessageResources.ChangeLogLanguage;
-            string json = MyWebRequest.MyWebRequest.GetUrlResponse(url, _username, _password, true);
+            string changeLog = MyWebRequest.MyWebRequest.GetUrlResponse(url, _username, _password, true);
 
             XmlDocument xmlDoc = new XmlDocument();
-            xmlDoc.LoadXml(json);
+            xmlDoc.LoadXml(changeLog);
 
             return xmlDoc;
         }

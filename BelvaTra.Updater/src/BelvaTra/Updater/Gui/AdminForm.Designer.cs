@@ -9,9 +9,9 @@ namespace BelvaTra.Updater.Gui
         private IContainer components;
 
         private TableLayoutPanel tableLayoutPanel1;
-        private Button btnNO;
+        private Button btnInstall;
         private TextBox txtInfo;
-        private Button btnYES;
+        private Button btnIgnore;
   
         protected override void Dispose(bool disposing)
         {
@@ -26,9 +26,9 @@ namespace BelvaTra.Updater.Gui
         {
             var resources = new ComponentResourceManager(typeof(AdminForm));
             tableLayoutPanel1 = new TableLayoutPanel();
-            btnYES = new Button();
+            btnIgnore = new Button();
             txtInfo = new TextBox();
-            btnNO = new Button();
+            btnInstall = new Button();
             tableLayoutPanel1.SuspendLayout();
             SuspendLayout();
             // 
@@ -40,9 +40,9 @@ namespace BelvaTra.Updater.Gui
             tableLayoutPanel1.ColumnCount = 2;
             tableLayoutPanel1.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 50F));
             tableLayoutPanel1.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 50F));
-            tableLayoutPanel1.Controls.Add(btnYES, 0, 1);
+            tableLayoutPanel1.Controls.Add(btnIgnore, 0, 1);
             tableLayoutPanel1.Controls.Add(txtInfo, 0, 0);
-            tableLayoutPanel1.Controls.Add(btnNO, 1, 1);
+            tableLayoutPanel1.Controls.Add(btnInstall, 1, 1);
             tableLayoutPanel1.Location = new Point(12, 12);
             tableLayoutPanel1.Name = "tableLayoutPanel1";
             tableLayoutPanel1.RowCount = 2;
@@ -51,17 +51,17 @@ namespace BelvaTra.Updater.Gui
             tableLayoutPanel1.Size = new Size(200, 187);
             tableLayoutPanel1.TabIndex = 0;
             // 
-            // btnYES
+            // btnIgnore
             // 
-            btnYES.Anchor = ((AnchorStyles)(((AnchorStyles.Top | AnchorStyles.Bottom) 
+            btnIgnore.Anchor = ((AnchorStyles)(((AnchorStyles.Top | AnchorStyles.Bottom) 
             | AnchorStyles.Left)));
-            btnYES.Location = new Point(3, 160);
-            btnYES.Name = "btnYES";
-            btnYES.Size = new Size(75, 24);
-            btnYES.TabIndex = 2;
-            btnYES.Text = @"Ignore";
-            btnYES.UseVisualStyleBackColor = true;
-            btnYES.Click += btnNO_Click;
+            btnIgnore.Location = new Point(3, 160);
+            btnIgnore.Name = "btnIgnore";
+            btnIgnore.Size = new Size(75, 24);
+            btnIgnore.TabIndex = 2;
+            btnIgnore.Text = @"Ignore";
+            btnIgnore.UseVisualStyleBackColor = true;
+            btnIgnore.Click += btnIgnore_Click;
             // 
             // txtInfo
             // 
@@ -75,18 +75,18 @@ namespace BelvaTra.Updater.Gui
             txtInfo.Size = new Size(194, 151);
             txtInfo.TabIndex = 1;
             // 
-            // btnNO
+            // btnInstall
             // 
-            btnNO.Anchor = ((AnchorStyles)(((AnchorStyles.Top | AnchorStyles.Bottom) 
+            btnInstall.Anchor = ((AnchorStyles)(((AnchorStyles.Top | AnchorStyles.Bottom) 
             | AnchorStyles.Right)));
-            btnNO.FlatStyle = FlatStyle.System;
-            btnNO.Location = new Point(122, 160);
-            btnNO.Name = "btnNO";
-            btnNO.Size = new Size(75, 24);
-            btnNO.TabIndex = 0;
-            btnNO.Text = @"Install";
-            btnNO.UseVisualStyleBackColor = true;
-            btnNO.Click += btnYES_Click;
+            btnInstall.FlatStyle = FlatStyle.System;
+            btnInstall.Location = new Point(122, 160);
+            btnInstall.Name = "btnInstall";
+            btnInstall.Size = new Size(75, 24);
+            btnInstall.TabIndex = 0;
+            btnInstall.Text = @"Install";
+            btnInstall.UseVisualStyleBackColor = true;
+            btnInstall.Click += btnInstall_Click;
             // 
             // AdminForm
             // 
@@ -109,12 +109,12 @@ namespace BelvaTra.Updater.Gui
             set { txtInfo.Text = value; }
         }
 
-        private void btnNO_Click(object sender, System.EventArgs e)
+        private void btnIgnore_Click(object sender, System.EventArgs e)
         {
             this.Close();
         }
 
-        private void btnYES_Click(object sender, System.EventArgs e)
+        private void btnInstall_Click(object sender, System.EventArgs e)
         {
             this.DialogResult = DialogResult.OK;
             this.Close();

@@ -11,13 +11,13 @@ namespace BelvaTra.Updater.Gui
 
             if ( !WindowsUAC.IsAdmin() )
             {
-                WindowsUAC.AddShieldToButton(btnNO);
+                WindowsUAC.AddShieldToButton(btnInstall);
             }
 
             this.Text = MessageResources.UAC_Title;
 
-            btnNO.Text  = MessageResources.UAC_InstallButton;
-            btnYES.Text = MessageResources.Update_Ignore;
+            btnInstall.Text  = MessageResources.UAC_InstallButton;
+            btnIgnore.Text = MessageResources.Update_Ignore;
 
             this.InfoText = MessageResources.UAC_Question;
         }

@@ -11,11 +11,11 @@ namespace BelvaTra.Updater.Gui
     {
         private IContainer components;
 
-        private Label labelAktuelleVerion;
+        private Label labelAktuellVersionText;
         private TableLayoutPanel tableLayoutPanel1;
         private Label labelNeuVersion;
-        private Label labelAktuellVersionText;
         private Label labelNeuVersionText;
+        private Label labelAktuellVersion;
         private Button btnOkay;
         private Button btnAbbrechen;
         private ListView listView1;
@@ -35,11 +35,11 @@ namespace BelvaTra.Updater.Gui
         private void InitializeComponent()
         {
             ComponentResourceManager resources = new ComponentResourceManager(typeof(FormUpdate));
-            this.labelAktuelleVerion   = new Label();
+            this.labelAktuellVersionText   = new Label();
             this.tableLayoutPanel1     = new TableLayoutPanel();
             this.labelNeuVersion       = new Label();
-            this.labelAktuellVersionText = new Label();
-            this.labelNeuVersionText   = new Label();
+            this.labelNeuVersionText = new Label();
+            this.labelAktuellVersion   = new Label();
             this.btnOkay               = new Button();
             this.btnAbbrechen          = new Button();
             this.listView1             = new ListView();
@@ -49,18 +49,18 @@ namespace BelvaTra.Updater.Gui
             this.tableLayoutPanel1.SuspendLayout();
             this.SuspendLayout();
             // 
-            // labelAktuelleVerion
+            // labelAktuellVersionText
             // 
-            resources.ApplyResources(this.labelAktuelleVerion, @"labelAktuelleVerion");
-            this.labelAktuelleVerion.Name = @"labelAktuelleVerion";
+            resources.ApplyResources(this.labelAktuellVersionText, @"labelAktuellVersionText");
+            this.labelAktuellVersionText.Name = @"labelAktuellVersionText";
             // 
             // tableLayoutPanel1
             // 
             resources.ApplyResources(this.tableLayoutPanel1, @"tableLayoutPanel1");
             this.tableLayoutPanel1.Controls.Add( this.labelNeuVersion, 1, 1 );
-            this.tableLayoutPanel1.Controls.Add( this.labelAktuellVersionText, 0, 1 );
-            this.tableLayoutPanel1.Controls.Add( this.labelNeuVersionText, 1, 0 );
-            this.tableLayoutPanel1.Controls.Add( this.labelAktuelleVerion, 0, 0 );
+            this.tableLayoutPanel1.Controls.Add( this.labelNeuVersionText, 0, 1 );
+            this.tableLayoutPanel1.Controls.Add( this.labelAktuellVersion, 1, 0 );
+            this.tableLayoutPanel1.Controls.Add( this.labelAktuellVersionText, 0, 0 );
             this.tableLayoutPanel1.Controls.Add( this.btnOkay, 1, 3 );
             this.tableLayoutPanel1.Controls.Add( this.btnAbbrechen, 0, 3 );
             this.tableLayoutPanel1.Controls.Add( this.listView1, 0, 2 );
@@ -71,15 +71,15 @@ namespace BelvaTra.Updater.Gui
             resources.ApplyResources(this.labelNeuVersion, @"labelNeuVersion");
             this.labelNeuVersion.Name = @"labelNeuVersion";
             // 
-            // labelAktuellVersionText
-            // 
-            resources.ApplyResources(this.labelAktuellVersionText, @"labelAktuellVersionText");
-            this.labelAktuellVersionText.Name = @"labelAktuellVersionText";
-            // 
             // labelNeuVersionText
             // 
             resources.ApplyResources(this.labelNeuVersionText, @"labelNeuVersionText");
             this.labelNeuVersionText.Name = @"labelNeuVersionText";
+            // 
+            // labelAktuellVersion
+            // 
+            resources.ApplyResources(this.labelAktuellVersion, @"labelAktuellVersion");
+            this.labelAktuellVersion.Name = @"labelAktuellVersion";
             // 
             // btnOkay
             // 
@@ -178,7 +178,7 @@ namespace BelvaTra.Updater.Gui
             XmlNodeList xmlVersion = xmlDoc.DocumentElement.SelectNodes("*");
             foreach (XmlNode xn in xmlVersion)
             {
-                var listVerionHistoryItem = new ListViewGroup();
+                var versionGroup = new ListViewGroup();
 
                 foreach (XmlNode xn2 in xn.Attributes)
                 {
@@ -186,12 +186,12 @@ namespace BelvaTra.Updater.Gui
                     {
                         case "date":
                             {
-                                listVerionHistoryItem.Header = xn2.InnerText;
+                                versionGroup.Header = xn2.InnerText;
                                 break;
                             }
                     }
                 }
-                listView1.Groups.Add(listVerionHistoryItem);
+                listView1.Groups.Add(versionGroup);
 
                 foreach (XmlNode xn2 in xn.SelectNodes("*"))
                 {
@@ -237,7 +237,7 @@ namespace BelvaTra.Updater.Gui
                     item.ImageIndex = (int)itemType;
                     item.SubItems.Add(strBy);
                     item.SubItems.Add(strDesc);
-                    item.Group = listVerionHistoryItem;
+                    item.Group = versionGroup;
                     listView1.Items.Add(item);
                 }
             }

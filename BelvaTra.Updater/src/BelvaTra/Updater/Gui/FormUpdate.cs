@@ -36,7 +36,7 @@ namespace BelvaTra.Updater.Gui
             lstMyImage.Images.Add(UpdateResources.Feature);
             listView1.SmallImageList = lstMyImage;
 
-            labelNeuVersionText.Text = oVersion.ToString();
+            labelAktuellVersion.Text = oVersion.ToString();
             labelNeuVersion.Text = oNewVersion.ToString();
             setStatus(xmlDoc);
             

@@ -9,7 +9,7 @@ namespace BelvaTra.Updater.Gui
         private IContainer components;
 
         private TableLayoutPanel tableLayoutPanel1;
-        private Button btnOkay;
+        private Button btnAbbrechen;
         private ProgressBar prgStatus;
 
         protected override void Dispose(bool disposing)
@@ -25,7 +25,7 @@ namespace BelvaTra.Updater.Gui
         {
             ComponentResourceManager resources = new ComponentResourceManager( typeof (FormUpdateStatus) );
             tableLayoutPanel1 = new TableLayoutPanel();
-            btnOkay           = new Button();
+            btnAbbrechen           = new Button();
             prgStatus         = new ProgressBar();
             tableLayoutPanel1.SuspendLayout();
             SuspendLayout();
@@ -34,7 +34,7 @@ namespace BelvaTra.Updater.Gui
             // 
             tableLayoutPanel1.ColumnCount = 1;
             tableLayoutPanel1.ColumnStyles.Add( new ColumnStyle( SizeType.Percent, 100F ) );
-            tableLayoutPanel1.Controls.Add( btnOkay, 0, 2 );
+            tableLayoutPanel1.Controls.Add( btnAbbrechen, 0, 2 );
             tableLayoutPanel1.Controls.Add( prgStatus, 0, 1 );
             tableLayoutPanel1.Dock = DockStyle.Fill;
             tableLayoutPanel1.Location = new Point( 0, 0 );
@@ -46,16 +46,16 @@ namespace BelvaTra.Updater.Gui
             tableLayoutPanel1.Size = new Size( 194, 176 );
             tableLayoutPanel1.TabIndex = 0;
             // 
-            // btnOkay
+            // btnAbbrechen
             // 
-            btnOkay.Anchor = ((AnchorStyles)(((AnchorStyles.Top | AnchorStyles.Bottom) 
+            btnAbbrechen.Anchor = ((AnchorStyles)(((AnchorStyles.Top | AnchorStyles.Bottom) 
             | AnchorStyles.Right)));
-            btnOkay.Location = new Point( 116, 152 );
-            btnOkay.Name = "btnOkay";
-            btnOkay.Size = new Size( 75, 21 );
-            btnOkay.TabIndex = 0;
-            btnOkay.Text = @"Abbrechen";
-            btnOkay.UseVisualStyleBackColor = true;
+            btnAbbrechen.Location = new Point( 116, 152 );
+            btnAbbrechen.Name = "btnAbbrechen";
+            btnAbbrechen.Size = new Size( 75, 21 );
+            btnAbbrechen.TabIndex = 0;
+            btnAbbrechen.Text = @"Abbrechen";
+            btnAbbrechen.UseVisualStyleBackColor = true;
             // 
             // prgStatus
             // 
@@ -81,7 +81,7 @@ namespace BelvaTra.Updater.Gui
             ResumeLayout( false );
         }
 
-        public void SetSttaus( int percentage )
+        public void SetStatus( int percentage )
         {
             if (( percentage >= 0 ) && ( percentage <= 100 ))
             {

@@ -8,7 +8,7 @@ namespace BelvaTra.Updater.Gui
         {
             InitializeComponent();
             prgStatus.Value = 0;
-            btnOkay.DialogResult = DialogResult.Cancel;
+            btnAbbrechen.DialogResult = DialogResult.Cancel;
         }
     }
 }
