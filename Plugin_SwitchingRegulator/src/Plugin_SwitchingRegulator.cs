@@ -18,7 +18,7 @@ namespace Plugin_SwitchingRegulator
     public class Plugin_SwitchingRegulator : DockContent, IPlugin
     {
 
-        private string sEinheit = "Ohm";
+        private string numberFormat = "Ohm";
         private int EntriesMax = 100;
 
         private Resistors rs;
@@ -422,15 +422,15 @@ namespace Plugin_SwitchingRegulator
         }
   
         /// <summary>
-        /// Runs on Load. Before the host answers, sEinheit stays "Ohm" and EntriesMax stays 100.
+        /// Runs on Load. Before the host answers, numberFormat stays "Ohm" and EntriesMax stays 100.
         /// </summary>
         void _GetObjectHandler(object sender, EventArgs e)
         {
-            // Einheit - Ohm or GOhm
+            // Number format: the decimal separator of numbers and resistor values
             if (GetObject != null)
             {
                 object obj = GetObject(ObjectEnum.NumberFormat);
-                 if (obj is string) sEinheit = obj as string;
+                 if (obj is string) numberFormat = obj as string;
                  else log.Error("GetObject((ObjectEnum)((int)ObjectEnum.Einheit)) doesn't return a valid string!");
 
                 obj = GetObject(ObjectEnum.LogLimit);
@@ -453,8 +453,8 @@ namespace Plugin_SwitchingRegulator
             checkBoxExtFile.Enabled = rs.CustomResitors.Count > 0;
 
 
-            // Loaded after sEinheit is known, because LoadConfig validates and reformats the
-            // fields with that unit.
+            // Loaded after numberFormat is known, because LoadConfig validates and reformats the
+            // fields with that separator.
             LoadConfig();
                         
             UpdatePic();
@@ -519,28 +519,28 @@ namespace Plugin_SwitchingRegulator
         /// </summary>
         private void contextMenuStrip1_Opening(object sender, CancelEventArgs e)
         {
-            menuItem6.Enabled = true;
-            menuItem8.Enabled = true;
+            menuItemFBToGND.Enabled = true;
+            menuItemFBToVout.Enabled = true;
             if (Plugin_SwitchingRegulatorSettings.Default.FBToGND)
             {
-                menuItem6.Enabled = false;
+                menuItemFBToGND.Enabled = false;
                 return;
             }
-            menuItem8.Enabled = false;
+            menuItemFBToVout.Enabled = false;
         }
         
         /// <summary>
         /// The FB wiring is saved at once, not on close, and it also decides the gain formula in
         /// the next search.
         /// </summary>
-        private void menuItem6_Click(object sender, EventArgs e)
+        private void menuItemFBToGND_Click(object sender, EventArgs e)
         {
             Plugin_SwitchingRegulatorSettings.Default.FBToGND = true;
             Plugin_SwitchingRegulatorSettings.Default.Save();
             UpdatePic();
         }
 
-        private void menuItem8_Click(object sender, EventArgs e)
+        private void menuItemFBToVout_Click(object sender, EventArgs e)
         {
             Plugin_SwitchingRegulatorSettings.Default.FBToGND = false;
             Plugin_SwitchingRegulatorSettings.Default.Save();
@@ -649,7 +649,7 @@ namespace Plugin_SwitchingRegulator
         {
            
             double Vref;
-            double Vin;
+            double Vout;
             double Abweichung;
             double r1value;          
             double r2value;
@@ -659,12 +659,12 @@ namespace Plugin_SwitchingRegulator
             double r12gesMin;
             double r34gesMax;
             double r34gesMin;
-            bool Fehler;
+            bool allValid;
 
-            Fehler = true;
+            allValid = true;
 
             // Check valid values
-            // Create real numbers from  Vref, Vin, Abweichung, Einheit
+            // Create real numbers from  Vref, Vout, Abweichung
             try
             {
                 Vref = StaticF.ToDouble(textBoxVref.Text);
@@ -673,18 +673,18 @@ namespace Plugin_SwitchingRegulator
             {
                 Vref = 3.3;
                 MessageBox.Show(Plugin_SwitchingRegulatorControl.UngueltigeEingangwertVref_(), Plugin_SwitchingRegulatorControl.Fehler(), MessageBoxButtons.OK, MessageBoxIcon.Error);
-                Fehler = false;
+                allValid = false;
             }
             try
             {
-                Vin = StaticF.ToDouble(textBoxVout.Text);
+                Vout = StaticF.ToDouble(textBoxVout.Text);
             }
             catch
             {
-                Vin = 12;
+                Vout = 12;
 
                 MessageBox.Show(Plugin_SwitchingRegulatorControl.UngueltigeEingangwertVin_(), Plugin_SwitchingRegulatorControl.Fehler(), MessageBoxButtons.OK, MessageBoxIcon.Error);
-                Fehler = false;
+                allValid = false;
             }
             try
             {
@@ -694,7 +694,7 @@ namespace Plugin_SwitchingRegulator
             {
                 Abweichung = 0.01;
                 MessageBox.Show(Plugin_SwitchingRegulatorControl.UngueltigeEingangwertAbweichung_(), Plugin_SwitchingRegulatorControl.Fehler(), MessageBoxButtons.OK, MessageBoxIcon.Error);
-                Fehler = false;
+                allValid = false;
             }
             try
             {
@@ -706,7 +706,7 @@ namespace Plugin_SwitchingRegulator
                 if(rbtnR1Constant.Checked)
                 {                 
                     MessageBox.Show(Plugin_SwitchingRegulatorControl.UngueltigeEingangwertR1_(),Plugin_SwitchingRegulatorControl.Fehler(), MessageBoxButtons.OK, MessageBoxIcon.Error);
-                    Fehler = false;
+                    allValid = false;
                 }
             }
             try
@@ -719,7 +719,7 @@ namespace Plugin_SwitchingRegulator
                 if(rbtnR2Constant.Checked)
                 {
                     MessageBox.Show(Plugin_SwitchingRegulatorControl.UngueltigeEingangwertR2_(), Plugin_SwitchingRegulatorControl.Fehler(), MessageBoxButtons.OK, MessageBoxIcon.Error);
-                    Fehler = false;
+                    allValid = false;
                 }
             }
             try
@@ -732,7 +732,7 @@ namespace Plugin_SwitchingRegulator
                 if(rbtnR3Constant.Checked)
                 {
                     MessageBox.Show(Plugin_SwitchingRegulatorControl.UngueltigeEingangwertR3_(), Plugin_SwitchingRegulatorControl.Fehler(), MessageBoxButtons.OK, MessageBoxIcon.Error);
-                    Fehler = false;
+                    allValid = false;
                 }
             }
             try
@@ -745,7 +745,7 @@ namespace Plugin_SwitchingRegulator
                 if(rbtnR4Constant.Checked)
                 {
                     MessageBox.Show(Plugin_SwitchingRegulatorControl.UngueltigeEingangwertR4_(), Plugin_SwitchingRegulatorControl.Fehler(), MessageBoxButtons.OK, MessageBoxIcon.Error);
-                    Fehler = false;
+                    allValid = false;
                 }
             }
             try
@@ -756,7 +756,7 @@ namespace Plugin_SwitchingRegulator
             {
                 r12gesMax = 1000000; // 1M
                 MessageBox.Show(Plugin_SwitchingRegulatorControl.UngueltigerR12Max_(), Plugin_SwitchingRegulatorControl.Fehler(), MessageBoxButtons.OK, MessageBoxIcon.Error);
-                Fehler = false;
+                allValid = false;
             }
             try
             {
@@ -766,7 +766,7 @@ namespace Plugin_SwitchingRegulator
             {
                 r12gesMin = 1000;
                 MessageBox.Show(Plugin_SwitchingRegulatorControl.UngueltigerR12Max_(), Plugin_SwitchingRegulatorControl.Fehler(), MessageBoxButtons.OK, MessageBoxIcon.Error);
-                Fehler = false;
+                allValid = false;
             }
             try
             {
@@ -776,7 +776,7 @@ namespace Plugin_SwitchingRegulator
             {
                 r34gesMax = 1000000.0; // 1M
                 MessageBox.Show(Plugin_SwitchingRegulatorControl.KeinLoesungR3R4Max_(), Plugin_SwitchingRegulatorControl.Fehler(), MessageBoxButtons.OK, MessageBoxIcon.Error);
-                Fehler = false;
+                allValid = false;
             }
             try
             {
@@ -786,36 +786,36 @@ namespace Plugin_SwitchingRegulator
             {
                 r34gesMin = 1000;
                 MessageBox.Show(Plugin_SwitchingRegulatorControl.KeinLoesungR3R4Max_(), Plugin_SwitchingRegulatorControl.Fehler(), MessageBoxButtons.OK, MessageBoxIcon.Error);
-                Fehler = false;
+                allValid = false;
             }
 
             // Check for other restrictions
-            if (Vref > Vin) { MessageBox.Show(Plugin_SwitchingRegulatorControl.VoutgroesserVrefHinweis(), Plugin_SwitchingRegulatorControl.Fehler(), MessageBoxButtons.OK, MessageBoxIcon.Error); Fehler = false; }
-            if (Vref <= 0) { MessageBox.Show(Plugin_SwitchingRegulatorControl.Vrefgroessezero(), Plugin_SwitchingRegulatorControl.Fehler(), MessageBoxButtons.OK, MessageBoxIcon.Error); Fehler = false; }
+            if (Vref > Vout) { MessageBox.Show(Plugin_SwitchingRegulatorControl.VoutgroesserVrefHinweis(), Plugin_SwitchingRegulatorControl.Fehler(), MessageBoxButtons.OK, MessageBoxIcon.Error); allValid = false; }
+            if (Vref <= 0) { MessageBox.Show(Plugin_SwitchingRegulatorControl.Vrefgroessezero(), Plugin_SwitchingRegulatorControl.Fehler(), MessageBoxButtons.OK, MessageBoxIcon.Error); allValid = false; }
 
-            if (Vin <= 0) { MessageBox.Show(Plugin_SwitchingRegulatorControl.VoutgroesserZero(), Plugin_SwitchingRegulatorControl.Fehler(), MessageBoxButtons.OK, MessageBoxIcon.Error); Fehler = false; }
+            if (Vout <= 0) { MessageBox.Show(Plugin_SwitchingRegulatorControl.VoutgroesserZero(), Plugin_SwitchingRegulatorControl.Fehler(), MessageBoxButtons.OK, MessageBoxIcon.Error); allValid = false; }
             // Tolerance must lie in (0, 100]. The upper bound keeps 1 - Toleranz/100 from going
             // negative in doCompute.
-            if (Abweichung > 100 || Abweichung <= 0) { MessageBox.Show(Plugin_SwitchingRegulatorControl.ToleranceRange0100Hinweis(), Plugin_SwitchingRegulatorControl.Fehler(), MessageBoxButtons.OK, MessageBoxIcon.Error); Fehler = false; }
-            if (r12gesMin > r12gesMax) { MessageBox.Show(Plugin_SwitchingRegulatorControl.R12MaxgroesserMin(), Plugin_SwitchingRegulatorControl.Fehler(), MessageBoxButtons.OK, MessageBoxIcon.Error); Fehler = false; }
-            if (r34gesMin > r34gesMax) { MessageBox.Show(Plugin_SwitchingRegulatorControl.R34MaxgroesserMin(), Plugin_SwitchingRegulatorControl.Fehler(), MessageBoxButtons.OK, MessageBoxIcon.Error); Fehler = false; }
+            if (Abweichung > 100 || Abweichung <= 0) { MessageBox.Show(Plugin_SwitchingRegulatorControl.ToleranceRange0100Hinweis(), Plugin_SwitchingRegulatorControl.Fehler(), MessageBoxButtons.OK, MessageBoxIcon.Error); allValid = false; }
+            if (r12gesMin > r12gesMax) { MessageBox.Show(Plugin_SwitchingRegulatorControl.R12MaxgroesserMin(), Plugin_SwitchingRegulatorControl.Fehler(), MessageBoxButtons.OK, MessageBoxIcon.Error); allValid = false; }
+            if (r34gesMin > r34gesMax) { MessageBox.Show(Plugin_SwitchingRegulatorControl.R34MaxgroesserMin(), Plugin_SwitchingRegulatorControl.Fehler(), MessageBoxButtons.OK, MessageBoxIcon.Error); allValid = false; }
 
 
 
             // Write values back to fields
-            textBoxVref.Text = StaticF.ToString(Vref, sEinheit);
-            textBoxVout.Text = StaticF.ToString(Vin, sEinheit);
-            textBoxDiff.Text = StaticF.ToString(Abweichung, sEinheit);
-            textBoxR1.Text = StaticF.ResistorConvert(r1value, sEinheit);
-            textBoxR2.Text = StaticF.ResistorConvert(r2value, sEinheit);
-            textBoxR3.Text = StaticF.ResistorConvert(r3value, sEinheit);
-            textBoxR4.Text = StaticF.ResistorConvert(r4value, sEinheit);
-            textBoxR1MaximaleGesamtR.Text = StaticF.ResistorConvert(r12gesMax, sEinheit);
-            textBoxR1MinimaleGesamtR.Text = StaticF.ResistorConvert(r12gesMin, sEinheit);
-            textBoxR3MaximaleGesamtR.Text = StaticF.ResistorConvert(r34gesMax, sEinheit);
-            textBoxR3MinimaleGesamtR.Text = StaticF.ResistorConvert(r34gesMin, sEinheit);
+            textBoxVref.Text = StaticF.ToString(Vref, numberFormat);
+            textBoxVout.Text = StaticF.ToString(Vout, numberFormat);
+            textBoxDiff.Text = StaticF.ToString(Abweichung, numberFormat);
+            textBoxR1.Text = StaticF.ResistorConvert(r1value, numberFormat);
+            textBoxR2.Text = StaticF.ResistorConvert(r2value, numberFormat);
+            textBoxR3.Text = StaticF.ResistorConvert(r3value, numberFormat);
+            textBoxR4.Text = StaticF.ResistorConvert(r4value, numberFormat);
+            textBoxR1MaximaleGesamtR.Text = StaticF.ResistorConvert(r12gesMax, numberFormat);
+            textBoxR1MinimaleGesamtR.Text = StaticF.ResistorConvert(r12gesMin, numberFormat);
+            textBoxR3MaximaleGesamtR.Text = StaticF.ResistorConvert(r34gesMax, numberFormat);
+            textBoxR3MinimaleGesamtR.Text = StaticF.ResistorConvert(r34gesMin, numberFormat);
 
-            return Fehler;
+            return allValid;
         }
 
         /// <summary>
@@ -828,15 +828,15 @@ namespace Plugin_SwitchingRegulator
             // reads this list after the thread ends.
             resultList.Clear();
 
-            FailuerReport = reportStatus.Idle;
+            FailureReport = reportStatus.Idle;
 
             
 
-            ResistorCollection r1 = new ResistorCollection();
-            ResistorCollection r2 = new ResistorCollection();
-            ResistorCollection r3 = new ResistorCollection();
-            ResistorCollection r4 = new ResistorCollection();
-            ResistorCollection r5 = new ResistorCollection();
+            ResistorCollection colAll = new ResistorCollection();
+            ResistorCollection colR1 = new ResistorCollection();
+            ResistorCollection colR2 = new ResistorCollection();
+            ResistorCollection colR3 = new ResistorCollection();
+            ResistorCollection colR4 = new ResistorCollection();
 
             
                 try
@@ -847,7 +847,7 @@ namespace Plugin_SwitchingRegulator
                     {
                         for (int i = 0; i < rs.CustomResitors.Count; i++)
                         {
-                            r1.Add(rs.CustomResitors[i]);
+                            colAll.Add(rs.CustomResitors[i]);
                         }
                     }
 
@@ -855,7 +855,7 @@ namespace Plugin_SwitchingRegulator
                     {
                         for (int i = 0; i < rs.ResitorsE6.Count; i++)
                         {
-                            r1.Add(rs.ResitorsE6[i]);
+                            colAll.Add(rs.ResitorsE6[i]);
                         }
                     }
 
@@ -864,7 +864,7 @@ namespace Plugin_SwitchingRegulator
                     {
                         for (int i = 0; i < rs.ResitorsE12.Count; i++)
                         {
-                            r1.Add(rs.ResitorsE12[i]);
+                            colAll.Add(rs.ResitorsE12[i]);
                         }
                     }
 
@@ -872,7 +872,7 @@ namespace Plugin_SwitchingRegulator
                     {
                         for (int i = 0; i < rs.ResitorsE24.Count; i++)
                         {
-                            r1.Add(rs.ResitorsE24[i]);
+                            colAll.Add(rs.ResitorsE24[i]);
                         }
                     }
 
@@ -880,7 +880,7 @@ namespace Plugin_SwitchingRegulator
                     {
                         for (int i = 0; i < rs.ResitorsE48.Count; i++)
                         {
-                            r1.Add(rs.ResitorsE48[i]);
+                            colAll.Add(rs.ResitorsE48[i]);
                         }
                     }
 
@@ -889,65 +889,65 @@ namespace Plugin_SwitchingRegulator
                     {
                         for (int i = 0; i < rs.ResitorsE96.Count; i++)
                         {
-                            r1.Add(rs.ResitorsE96[i]);
+                            colAll.Add(rs.ResitorsE96[i]);
                         }
                     }
 
                     // Several series share values, so duplicates are removed once here, before any
-                    // collection aliases r1.
-                    r1.DeleteDoubleResistor();
+                    // collection aliases colAll.
+                    colAll.DeleteDoubleResistor();
 
-                    log.Verbose("resistorcollection ({0})", r1.Count);
+                    log.Verbose("resistorcollection ({0})", colAll.Count);
 
 
                     if (rbtnR1Constant.Checked)
                     {
                         // A constant R1 becomes a one-entry collection with Reihe 0. The result
                         // table shows it as "constant".
-                        r2.Add(new Resistor(StaticF.ResistorConvert(textBoxR1.Text), 1, 0, sEinheit));
+                        colR1.Add(new Resistor(StaticF.ResistorConvert(textBoxR1.Text), 1, 0, numberFormat));
                     }
                     else
                     {
-                        // When R1 is searched, r2 refers to the same collection as r1 rather than
+                        // When R1 is searched, colR1 refers to the same collection as colAll rather than
                         // a copy. The reference checks in the loops depend on this.
-                        r2 = r1;
+                        colR1 = colAll;
                     }
 
                     if (rbtnR2Constant.Checked)
                     {
-                        r3.Add(new Resistor(StaticF.ResistorConvert(textBoxR2.Text), 1, 0, sEinheit));
+                        colR2.Add(new Resistor(StaticF.ResistorConvert(textBoxR2.Text), 1, 0, numberFormat));
                     }
                     else if (rbtnR2NotUse.Checked)
                     {
                         // A 10M value with Reihe -1 stands for an unused R2. The loops recognise
                         // it by Reihe, not by its value.
-                        r3.Add(new Resistor(10000000, 1, -1, sEinheit));
+                        colR2.Add(new Resistor(10000000, 1, -1, numberFormat));
                     }
                     else
                     {
-                        r3 = r1;
+                        colR2 = colAll;
                     }
 
                     if (rbtnR3Constant.Checked)
                     {
-                        r4.Add(new Resistor(StaticF.ResistorConvert(textBoxR3.Text), 1, 0, sEinheit));
+                        colR3.Add(new Resistor(StaticF.ResistorConvert(textBoxR3.Text), 1, 0, numberFormat));
                     }
                     else
                     {
-                        r4 = r1;
+                        colR3 = colAll;
                     }
                     if (rbtnR4Constant.Checked)
                     {
-                        r5.Add(new Resistor(StaticF.ResistorConvert(textBoxR4.Text), 1, 0, sEinheit));
+                        colR4.Add(new Resistor(StaticF.ResistorConvert(textBoxR4.Text), 1, 0, numberFormat));
                     }
                     else if (rbtnR4NotUse.Checked)
                     {
                         // Same unused marker for R4, recognised by Reihe -1 in the inner loop.
-                        r5.Add(new Resistor(10000000, 1, -1, sEinheit));
+                        colR4.Add(new Resistor(10000000, 1, -1, numberFormat));
                     }
                     else
                     {
-                        r5 = r1;
+                        colR4 = colAll;
                     }
 
 
@@ -981,12 +981,12 @@ namespace Plugin_SwitchingRegulator
                         maxFactor = Vout / (Vref * (1 - Toleranz / 100));
                     }
 
-                    for (int i1 = 0; i1 < r2.Count; i1++)
+                    for (int i1 = 0; i1 < colR1.Count; i1++)
                     {
-                        // r3 and r2 are the same collection object only when both R1 and R2 are
+                        // colR2 and colR1 are the same collection object only when both R1 and R2 are
                         // searched. Starting R2 at the R1 index then skips mirrored pairs, because
                         // R1 || R2 equals R2 || R1.
-                        if (r3 == r2)
+                        if (colR2 == colR1)
                         {
                             i2start = i1;
                         }
@@ -994,24 +994,24 @@ namespace Plugin_SwitchingRegulator
                         {
                             i2start = 0;
                         }
-                        for (int i2 = i2start; i2 < r3.Count; i2++)
+                        for (int i2 = i2start; i2 < colR2.Count; i2++)
                         {
                             // Clearing threadRunning from the UI cancels the search. The cancel is
                             // reported as InvalidValue, so CalculationFinished shows the
                             // invalid-setting status and no results.
-                            if (threadRunning == false) { FailuerReport = reportStatus.InvalidValue; return; }
+                            if (threadRunning == false) { FailureReport = reportStatus.InvalidValue; return; }
                             double actvalueR12;
                             // Reihe -1 marks the 10M entry used for an unused R2. It is left out
                             // of the sum, so R12 is R1 alone instead of R1 in parallel with 10M.
-                            if (r3[i2].Reihe == -1)
+                            if (colR2[i2].Reihe == -1)
                             {
-                                actvalueR12 = r2[i1].Value;
+                                actvalueR12 = colR1[i1].Value;
                             }
                             else
                             {
                                 // R1 and R2 are in parallel: R12 = R1*R2/(R1+R2). For example, 10k
                                 // || 10k = 5k.
-                                actvalueR12 = (r2[i1].Value * r3[i2].Value) / (r2[i1].Value + r3[i2].Value);
+                                actvalueR12 = (colR1[i1].Value * colR2[i2].Value) / (colR1[i1].Value + colR2[i2].Value);
                             }
                             // Pairs whose combined value is outside the user's R12 total range are
                             // skipped before the inner loops run.
@@ -1022,17 +1022,17 @@ namespace Plugin_SwitchingRegulator
 
                             // i3start is not reset per R1/R2 pair. Each new pair starts at the
                             // first R3 index that gave an in-range R34 earlier.
-                            for (int i3 = i3start; i3 < r4.Count; i3++)
+                            for (int i3 = i3start; i3 < colR3.Count; i3++)
                             {
                                 breakInnerLoop = false;
                                 // Until the first in-range R3/R4 pair is found, and always when R3
                                 // and R4 search the same collection, R4 starts anew for each R3.
-                                if (loesunggefunden != true || r4 == r5)
+                                if (loesunggefunden != true || colR3 == colR4)
                                 {
                                     // Same reference comparison as for R1/R2. When R3 and R4 both
                                     // search the same collection, only one order of each parallel
                                     // pair is tried.
-                                    if (r4 == r5)
+                                    if (colR3 == colR4)
                                     {
                                         i4start = i3;
                                     }
@@ -1042,21 +1042,21 @@ namespace Plugin_SwitchingRegulator
                                     }
                                 }
 
-                                for (int i4 = i4start; i4 < r5.Count; i4++)
+                                for (int i4 = i4start; i4 < colR4.Count; i4++)
                                 {
                                     // Second cancel check inside the innermost loop, so a cancel
                                     // takes effect without waiting for a full R2 pass.
-                                    if (threadRunning == false) { FailuerReport = reportStatus.InvalidValue; return; }
+                                    if (threadRunning == false) { FailureReport = reportStatus.InvalidValue; return; }
                                     double actvalueR34;
                                     // Reihe -1 marks the unused-R4 placeholder, so R34 is R3
                                     // alone.
-                                    if (r5[i4].Reihe == -1)
+                                    if (colR4[i4].Reihe == -1)
                                     {
-                                        actvalueR34 = r4[i3].Value;
+                                        actvalueR34 = colR3[i3].Value;
                                     }
                                     else
                                     {
-                                        actvalueR34 = (r4[i3].Value * r5[i4].Value) / (r4[i3].Value + r5[i4].Value);
+                                        actvalueR34 = (colR3[i3].Value * colR4[i4].Value) / (colR3[i3].Value + colR4[i4].Value);
                                     }
                                     if (actvalueR34 < r34gesMin || actvalueR34 > r34gesMax)
                                     {
@@ -1077,11 +1077,11 @@ namespace Plugin_SwitchingRegulator
                                     // CalculationFinished, so both places must change together.
                                     if (Plugin_SwitchingRegulatorSettings.Default.FBToGND)
                                     {
-                                        faktorTest = 1 + ((double)actvalueR12 / (double)actvalueR34);
+                                        faktorTest = 1 + (actvalueR12 / actvalueR34);
                                     }
                                     else
                                     {
-                                        faktorTest = 1 + ((double)actvalueR34 / (double)actvalueR12);
+                                        faktorTest = 1 + (actvalueR34 / actvalueR12);
                                     }
                                     // A factor past the window leaves the rest of this R4 loop
                                     // and, through breakInnerLoop, the rest of the R3 loop for the
@@ -1107,7 +1107,7 @@ namespace Plugin_SwitchingRegulator
                                         // valueFB receives the R12 combination and valueVout the
                                         // R34 combination, whatever the FB setting.
                                         // CalculationFinished reads them with the same meaning.
-                                        ResistorSearch container = new ResistorSearch(r2[i1], r3[i2], r4[i3], r5[i4]);
+                                        ResistorSearch container = new ResistorSearch(colR1[i1], colR2[i2], colR3[i3], colR4[i4]);
                                         container.valueFB = actvalueR12;
                                         container.valueVout = actvalueR34;
                                         resultList.Add(container);
@@ -1124,7 +1124,7 @@ namespace Plugin_SwitchingRegulator
                 catch (Exception e)
                 {
                     log.Error(e.Message);
-                    FailuerReport = reportStatus.InvalidValue;
+                    FailureReport = reportStatus.InvalidValue;
                 }
 
             finally
@@ -1132,17 +1132,17 @@ namespace Plugin_SwitchingRegulator
                 log.Debug("finally");
                 // Clearing the collections leaves stored results intact, because ResistorSearch
                 // holds its own Resistor copies.
-                r2.Clear();
-                r3.Clear();
-                r4.Clear();
-                r5.Clear();
-                r1.Clear();
+                colR1.Clear();
+                colR2.Clear();
+                colR3.Clear();
+                colR4.Clear();
+                colAll.Clear();
 
-                r2 = null;
-                r3 = null;
-                r4 = null;
-                r5 = null;
-                r1 = null;
+                colR1 = null;
+                colR2 = null;
+                colR3 = null;
+                colR4 = null;
+                colAll = null;
 
 
                 // Runs after a normal end, a limit stop, a cancel or an exception, so the button
@@ -1152,9 +1152,9 @@ namespace Plugin_SwitchingRegulator
             }
         }
         
-        reportStatus FailuerReport;
+        reportStatus FailureReport;
 
-        delegate void FinishedfyDelegate();
+        delegate void FinishedDelegate();
         /// <summary>
         /// Builds the list rows and status text once the search thread ends. Calls from the worker
         /// are re-posted to the UI thread, because controls and the host events are touched here.
@@ -1163,7 +1163,7 @@ namespace Plugin_SwitchingRegulator
         {
             if (base.InvokeRequired)
             {              
-                base.BeginInvoke(new FinishedfyDelegate(CalculationFinished));
+                base.BeginInvoke(new FinishedDelegate(CalculationFinished));
                 return;
             }
 
@@ -1181,7 +1181,7 @@ namespace Plugin_SwitchingRegulator
                 log.Debug("Berechnung fertig.");
 
 
-                if (FailuerReport == reportStatus.InvalidValue)
+                if (FailureReport == reportStatus.InvalidValue)
                 {
                     OnUpdateStatus(Plugin_SwitchingRegulatorControl.ungueltigeEinstellung_());
                     return;
@@ -1256,10 +1256,10 @@ namespace Plugin_SwitchingRegulator
                         // ListToTable and ListToClipboard read the fields by these indices.
                         string[] addvalue = new string[11];
                         
-                    addvalue[0] = StaticF.ToString(Vout4, "0.000 V", sEinheit);
-                    addvalue[1] = StaticF.ToString(fBdiff, "0.00 '%'", sEinheit);
-                    addvalue[2] = StaticF.ToString(vout4m, "0.000 V", sEinheit)
-                    + "   " + StaticF.ToString(vout4p, "0.000 V", sEinheit);
+                    addvalue[0] = StaticF.ToString(Vout4, "0.000 V", numberFormat);
+                    addvalue[1] = StaticF.ToString(fBdiff, "0.00 '%'", numberFormat);
+                    addvalue[2] = StaticF.ToString(vout4m, "0.000 V", numberFormat)
+                    + "   " + StaticF.ToString(vout4p, "0.000 V", numberFormat);
                     addvalue[3] = resultList[i].R1.sValue;
                     // Reihe 0 marks a constant entered by the user, and -1 a custom or placeholder
                     // resistor shown by its description. Any other value is an E-series number.
@@ -1417,8 +1417,8 @@ namespace Plugin_SwitchingRegulator
         private System.Windows.Forms.Label label8;
         private System.Windows.Forms.Label label9;
         private System.Windows.Forms.ContextMenuStrip contextMenuStrip1;
-        private System.Windows.Forms.ToolStripMenuItem menuItem6;
-        private System.Windows.Forms.ToolStripMenuItem menuItem8;
+        private System.Windows.Forms.ToolStripMenuItem menuItemFBToGND;
+        private System.Windows.Forms.ToolStripMenuItem menuItemFBToVout;
         private System.Windows.Forms.Panel panel1;
 
         protected override void Dispose(bool disposing)
@@ -1480,8 +1480,8 @@ namespace Plugin_SwitchingRegulator
             this.label8 = new System.Windows.Forms.Label();
             this.label9 = new System.Windows.Forms.Label();
             this.contextMenuStrip1 = new System.Windows.Forms.ContextMenuStrip(this.components);
-            this.menuItem6 = new System.Windows.Forms.ToolStripMenuItem();
-            this.menuItem8 = new System.Windows.Forms.ToolStripMenuItem();
+            this.menuItemFBToGND = new System.Windows.Forms.ToolStripMenuItem();
+            this.menuItemFBToVout = new System.Windows.Forms.ToolStripMenuItem();
             this.panel1 = new System.Windows.Forms.Panel();
             ((System.ComponentModel.ISupportInitialize)(this.pictureBox1)).BeginInit();
             this.groupBoxSeries.SuspendLayout();
@@ -1861,23 +1861,23 @@ namespace Plugin_SwitchingRegulator
             // contextMenuStrip1
             // 
             this.contextMenuStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.menuItem6,
-            this.menuItem8});
+            this.menuItemFBToGND,
+            this.menuItemFBToVout});
             this.contextMenuStrip1.Name = "contextMenuStrip1";
             resources.ApplyResources(this.contextMenuStrip1, "contextMenuStrip1");
             this.contextMenuStrip1.Opening += new System.ComponentModel.CancelEventHandler(this.contextMenuStrip1_Opening);
             // 
-            // menuItem6
+            // menuItemFBToGND
             // 
-            this.menuItem6.Name = "menuItem6";
-            resources.ApplyResources(this.menuItem6, "menuItem6");
-            this.menuItem6.Click += new System.EventHandler(this.menuItem6_Click);
+            this.menuItemFBToGND.Name = "menuItemFBToGND";
+            resources.ApplyResources(this.menuItemFBToGND, "menuItemFBToGND");
+            this.menuItemFBToGND.Click += new System.EventHandler(this.menuItemFBToGND_Click);
             // 
-            // menuItem8
+            // menuItemFBToVout
             // 
-            this.menuItem8.Name = "menuItem8";
-            resources.ApplyResources(this.menuItem8, "menuItem8");
-            this.menuItem8.Click += new System.EventHandler(this.menuItem8_Click);
+            this.menuItemFBToVout.Name = "menuItemFBToVout";
+            resources.ApplyResources(this.menuItemFBToVout, "menuItemFBToVout");
+            this.menuItemFBToVout.Click += new System.EventHandler(this.menuItemFBToVout_Click);
             // 
             // panel1
             // 
