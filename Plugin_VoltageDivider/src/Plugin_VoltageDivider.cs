@@ -251,7 +251,7 @@ namespace Plugin_VoltageDivider
             // pictureBox2
             // 
             resources.ApplyResources(this.pictureBox2, StringTable.bh(500511502));
-            this.pictureBox2.Image = ((System.Drawing.Image)(Images.fb()));
+            this.pictureBox2.Image = Images.fb();
             this.pictureBox2.Name = StringTable.bh(500511502);
             this.pictureBox2.TabStop = false;
             // 
@@ -320,7 +320,7 @@ namespace Plugin_VoltageDivider
             this.groupBox4.Name = StringTable.bh(500511643);
             this.groupBox4.TabStop = false;
             // 
-            // radioButton8
+            // rbtnR4NotUse
             // 
             resources.ApplyResources(this.rbtnR4NotUse, StringTable.bh(500511656));
             this.rbtnR4NotUse.Name = StringTable.bh(500511656);
@@ -519,7 +519,7 @@ namespace Plugin_VoltageDivider
             resources.ApplyResources(this.labelR3R4, StringTable.bh(500511061));
             this.labelR3R4.Name = StringTable.bh(500511061);
             // 
-            // match
+            // labelMatch
             // 
             resources.ApplyResources(this.labelMatch, StringTable.bh(500511079));
             this.labelMatch.Name = StringTable.bh(500511079);
@@ -549,7 +549,7 @@ namespace Plugin_VoltageDivider
             resources.ApplyResources(this.labelR1R2, StringTable.bh(500511145));
             this.labelR1R2.Name = StringTable.bh(500511145);
             // 
-            // match2
+            // labelMatch2
             // 
             resources.ApplyResources(this.labelMatch2, StringTable.bh(500511163));
             this.labelMatch2.Name = StringTable.bh(500511163);
@@ -626,7 +626,7 @@ namespace Plugin_VoltageDivider
             this.panel1.Controls.Add(this.groupBox2);
             this.panel1.Name = StringTable.bh(500510768);
             // 
-            // MyPluginConfig
+            // Plugin_VoltageDivider
             // 
             resources.ApplyResources(this, StringTable.bh(500510797));
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
@@ -789,8 +789,8 @@ namespace Plugin_VoltageDivider
             s = s + System.DateTime.Now.ToString().PadLeft(120 - s.Length);
             ListSplit.Add(s);
 
-            ListSplit.Add(StringTable.bh(500512552) + this.txtUerr.Text.ToString() + StringTable.bh(500512548) + this.txtUout.Text.ToString()
-               + StringTable.bh(500512586) + Texts.at() + StringTable.bh(500512583) + this.txtDiff.Text.ToString() + StringTable.bh(500512605));
+            ListSplit.Add(StringTable.bh(500512552) + this.txtUerr.Text + StringTable.bh(500512548) + this.txtUout.Text
+               + StringTable.bh(500512586) + Texts.at() + StringTable.bh(500512583) + this.txtDiff.Text + StringTable.bh(500512605));
             #endregion
 
             #region CopyHeader
@@ -1257,7 +1257,7 @@ namespace Plugin_VoltageDivider
 
             try
             {
-                #region fosel
+                #region resistor series
 
                 if (chbCustomResistors.Checked)
                 {
@@ -1380,8 +1380,8 @@ namespace Plugin_VoltageDivider
 
                 #region variables
 
-                double uEin = StaticF.ToDouble(txtUout.Text);      //[V]
-                double uEerra = StaticF.ToDouble(txtUerr.Text);     //[V]
+                double uAus = StaticF.ToDouble(txtUout.Text);      //[V]
+                double uEin = StaticF.ToDouble(txtUerr.Text);     //[V]
                 double uEerrp = StaticF.ToDouble(txtDiff.Text);    //[%]
 
                 double r12GesMax = StaticF.ResistorConvert(txtR12Max.Text);   //[Ω]
@@ -1389,13 +1389,13 @@ namespace Plugin_VoltageDivider
                 double r34GesMax = StaticF.ResistorConvert(txtR34Max.Text);   //[Ω]
                 double r34GesMin = StaticF.ResistorConvert(txtR34Min.Text);   //[Ω]
 
-                bool match2 = false;
+                bool r34Found = false;
                 double ueerr = 0;
                 int indexR3 = 0;
                 int indexR1 = 0;
                 int indexR4 = 0;
 
-                bool bufferFull = false;
+                bool aboveWindow = false;
 
 
                 int numIndex;
@@ -1404,11 +1404,10 @@ namespace Plugin_VoltageDivider
 
                 #endregion
 
-                // Target window for the divider ratio Uout/Uin. Note uEin holds the output voltage
-                // and uEerra the input voltage. Example: Uout 3.3, Uin 12, deviation 1 % gives a
-                // ratio window of 0.2723 to 0.2778.
-                double ussErrMin = uEin * (1 - uEerrp / 100) / uEerra;
-                double ussErrMax = uEin * (1 + uEerrp / 100) / uEerra;
+                // Target window for the divider ratio Uout/Uin. Example: Uout 3.3, Uin 12,
+                // deviation 1 % gives a ratio window of 0.2723 to 0.2778.
+                double ussErrMin = uAus * (1 - uEerrp / 100) / uEin;
+                double ussErrMax = uAus * (1 + uEerrp / 100) / uEin;
 
                 for (int i = 0; i < colR1.Count; i++)
                 {
@@ -1448,9 +1447,9 @@ namespace Plugin_VoltageDivider
                             // starts R3 at the first index that gave an in-range R34.
                             for (int k = indexR3; k < colR3.Count; k++)
                             {
-                                bufferFull = false;
+                                aboveWindow = false;
 
-                                if (!match2 || colR3 == colR4)
+                                if (!r34Found || colR3 == colR4)
                                 {
                                     // Same duplicate suppression as for R1/R2, applied to the
                                     // R3/R4 leg.
@@ -1478,14 +1477,14 @@ namespace Plugin_VoltageDivider
                                     {
 
                                         // The first R3/R4 pair inside the r34 range is remembered
-                                        // as the start index for later k and l loops. Once match2
+                                        // as the start index for later k and l loops. Once r34Found
                                         // is true, indexR4 is reset per k only when R3 and R4
                                         // search the same collection.
-                                        if (!match2)
+                                        if (!r34Found)
                                         {
                                             indexR3 = k;
                                             indexR4 = l;
-                                            match2 = true;
+                                            r34Found = true;
                                         }
 
                                         // This is the divider ratio: the lower leg (R3||R4) over
@@ -1494,12 +1493,12 @@ namespace Plugin_VoltageDivider
                                         ueerr =rgesMess / (rgesErrorUnfiltered + rgesMess);
 
                                         // For a fixed k, the ratio only exceeds the window as R4
-                                        // changes in the order of colR4. The bufferFull break then
+                                        // changes in the order of colR4. The aboveWindow break then
                                         // also stops the k loop, so this relies on the collections
                                         // being ordered.
                                         if (ueerr > ussErrMax)
                                         {
-                                            bufferFull = true;
+                                            aboveWindow = true;
                                             break;
                                         }
 
@@ -1518,19 +1517,19 @@ namespace Plugin_VoltageDivider
                                             }
 
 
-                                            ResistorCombination temp = new ResistorCombination(colR1[i], colR2[j], colR3[k], colR4[l]);
+                                            ResistorCombination combination = new ResistorCombination(colR1[i], colR2[j], colR3[k], colR4[l]);
 
-                                            temp.RGesErrorUnfiltered = rgesErrorUnfiltered;
-                                            temp.RGesMeasurement = rgesMess;
-                                            temp.Ueerr = ueerr;
+                                            combination.RGesErrorUnfiltered = rgesErrorUnfiltered;
+                                            combination.RGesMeasurement = rgesMess;
+                                            combination.Ueerr = ueerr;
 
-                                            combinations.Add(temp);
+                                            combinations.Add(combination);
 
                                         }
 
                                     }
                                 }
-                                if (bufferFull) break;
+                                if (aboveWindow) break;
                             }
                         }
                     }
@@ -1604,7 +1603,7 @@ namespace Plugin_VoltageDivider
 
                     double uEerrorReal = 0;
                     double uEerrorDispMax = 0;
-                    double errr = 0;
+                    double uEerrorDispMin = 0;
 
 
                     // Deviation of the nominal output from the requested Uout in percent. Example:
@@ -1637,12 +1636,12 @@ namespace Plugin_VoltageDivider
                         * (RowData.R2.Toleranze / 100 + 1) * RowData.R2.Value
                         / ((RowData.R1.Toleranze / 100 + 1) * RowData.R1.Value + (RowData.R2.Toleranze / 100 + 1) * RowData.R2.Value);
 
-                    errr = rMaxMessunsicherheit * uEin / (rMaxMessunsicherheit + rMinFehlerunsicherheit);
+                    uEerrorDispMin = rMaxMessunsicherheit * uEin / (rMaxMessunsicherheit + rMinFehlerunsicherheit);
 
 
                     string[] result ={ StaticF.ToString(uEer, StringTable.bh(500512483), numberFormat),
                                    StaticF.ToString(uEerrorReal, StringTable.bh(500512504), numberFormat),
-                                   StaticF.ToString(errr,StringTable.bh(500512483), numberFormat)
+                                   StaticF.ToString(uEerrorDispMin,StringTable.bh(500512483), numberFormat)
                                        + StringTable.bh(500512497) + StaticF.ToString(uEerrorDispMax,StringTable.bh(500512483), numberFormat),
                                    RowData.R1.sValue,
                                    RowData.R1.Reihe == 0 ? StringTable.bh(500512013) : RowData.R1.Reihe == -1 ? RowData.R1.Description : StringTable.bh(500512028) + RowData.R1.Reihe,
