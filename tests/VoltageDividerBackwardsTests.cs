@@ -22,14 +22,14 @@ namespace PointlessResistance.Tests
         {
             Assert.False(hosted.Page.Plugin.UseResultList);
             // The panel opens with both legs at 1k and their parallel resistors excluded.
-            Get<TextBox>("tbResistor2").Text = "12";
+            Get<TextBox>("tbVoltage1").Text = "12";
             Calculate();
             Assert.Equal("6", Get<TextBox>("tbVoltage2").Text);
 
             Get<RadioButton>("rbVoltage1").Checked = true;
             Get<TextBox>("tbVoltage2").Text = "3";
             Calculate();
-            Assert.Equal("6", Get<TextBox>("tbResistor2").Text);
+            Assert.Equal("6", Get<TextBox>("tbVoltage1").Text);
         }
 
         [Fact]
@@ -38,16 +38,16 @@ namespace PointlessResistance.Tests
             Get<RadioButton>("rbVoltage1").Checked = true;
             Get<TextBox>("tbVoltage2").Text = "3.3";
             Calculate();
-            Assert.Equal("6.6", Get<TextBox>("tbResistor2").Text);
+            Assert.Equal("6.6", Get<TextBox>("tbVoltage1").Text);
             Calculate();
-            Assert.Equal("6.6", Get<TextBox>("tbResistor2").Text);
+            Assert.Equal("6.6", Get<TextBox>("tbVoltage1").Text);
             Assert.Equal("3.3", Get<TextBox>("tbVoltage2").Text);
         }
 
         [Fact]
         public void ParallelResistorJoinsItsLeg()
         {
-            Get<TextBox>("tbResistor2").Text = "12";
+            Get<TextBox>("tbVoltage1").Text = "12";
             Get<CheckBox>("cbIdent2").Checked = false;
             Get<TextBox>("tbResistor4").Text = "1k";
             Calculate();
@@ -58,7 +58,7 @@ namespace PointlessResistance.Tests
         [Fact]
         public void UnreadableFieldFallsBackToItsDefault()
         {
-            Get<TextBox>("tbResistor2").Text = "12";
+            Get<TextBox>("tbVoltage1").Text = "12";
             Get<TextBox>("tbResistor1").Text = "abc";
             Get<TextBox>("tbResistor3").Text = "3k";
             Calculate();

@@ -22,9 +22,9 @@ namespace Plugin_VoltageDividerBackwards
 		string unitResistor = StringDecoder.Decode(-1647553930);
 		static readonly SmallLogger logger = SmallLogger.GetLogger(StringDecoder.Decode(-1647553624));
 
-        GetObjectHandler Gop;
-		UpdateHandler updateUpdateLVC;
-		UpdateHandler updateUpdateLVI;
+        GetObjectHandler getObjectEvent;
+		UpdateHandler updateColumnsEvent;
+		UpdateHandler updateElementsEvent;
 		StatusHandler updateStatus;
 
 		public Plugin_VoltageDividerBackwards()
@@ -44,18 +44,18 @@ namespace Plugin_VoltageDividerBackwards
 			// Lock-free accessor: the combined delegate is published only if the field still holds
 			// the value it was built from, otherwise the loop retries, so concurrent add/remove
 			// calls never lose a handler.
-			add { GetObjectHandler Obj0 = Gop, Obj1; do { Obj1 = Obj0; GetObjectHandler Obj2 = (GetObjectHandler)Delegate.Combine(Obj1, value); Obj0 = System.Threading.Interlocked.CompareExchange<GetObjectHandler>(ref Gop, Obj2, Obj1); } while ((object)Obj0 != (object)Obj1); }
-			remove { GetObjectHandler Obj0 = Gop, Obj1; do { Obj1 = Obj0; GetObjectHandler Obj2 = (GetObjectHandler)Delegate.Remove(Obj1, value); Obj0 = System.Threading.Interlocked.CompareExchange<GetObjectHandler>(ref Gop, Obj2, Obj1); } while ((object)Obj0 != (object)Obj1); }
+			add { GetObjectHandler Obj0 = getObjectEvent, Obj1; do { Obj1 = Obj0; GetObjectHandler Obj2 = (GetObjectHandler)Delegate.Combine(Obj1, value); Obj0 = System.Threading.Interlocked.CompareExchange<GetObjectHandler>(ref getObjectEvent, Obj2, Obj1); } while ((object)Obj0 != (object)Obj1); }
+			remove { GetObjectHandler Obj0 = getObjectEvent, Obj1; do { Obj1 = Obj0; GetObjectHandler Obj2 = (GetObjectHandler)Delegate.Remove(Obj1, value); Obj0 = System.Threading.Interlocked.CompareExchange<GetObjectHandler>(ref getObjectEvent, Obj2, Obj1); } while ((object)Obj0 != (object)Obj1); }
 		}
 		public event UpdateHandler UpdateListViewColumns
 		{
-            add { UpdateHandler Obj0 = updateUpdateLVC, Obj1; do { Obj1 = Obj0; UpdateHandler Obj2 = (UpdateHandler)Delegate.Combine(Obj1, value); Obj0 = System.Threading.Interlocked.CompareExchange<UpdateHandler>(ref updateUpdateLVC, Obj2, Obj1); } while ((object)Obj0 != (object)Obj1); }
-			remove { UpdateHandler Obj0 = updateUpdateLVC, Obj1; do { Obj1 = Obj0; UpdateHandler Obj2 = (UpdateHandler)Delegate.Remove(Obj1, value); Obj0 = System.Threading.Interlocked.CompareExchange<UpdateHandler>(ref updateUpdateLVC, Obj2, Obj1); } while ((object)Obj0 != (object)Obj1); }
+            add { UpdateHandler Obj0 = updateColumnsEvent, Obj1; do { Obj1 = Obj0; UpdateHandler Obj2 = (UpdateHandler)Delegate.Combine(Obj1, value); Obj0 = System.Threading.Interlocked.CompareExchange<UpdateHandler>(ref updateColumnsEvent, Obj2, Obj1); } while ((object)Obj0 != (object)Obj1); }
+			remove { UpdateHandler Obj0 = updateColumnsEvent, Obj1; do { Obj1 = Obj0; UpdateHandler Obj2 = (UpdateHandler)Delegate.Remove(Obj1, value); Obj0 = System.Threading.Interlocked.CompareExchange<UpdateHandler>(ref updateColumnsEvent, Obj2, Obj1); } while ((object)Obj0 != (object)Obj1); }
 		}
 		public event UpdateHandler UpdateListViewElements
 		{
-            add { UpdateHandler Obj0 = updateUpdateLVI, Obj1; do { Obj1 = Obj0; UpdateHandler Obj2 = (UpdateHandler)Delegate.Combine(Obj1, value); Obj0 = System.Threading.Interlocked.CompareExchange<UpdateHandler>(ref updateUpdateLVI, Obj2, Obj1); } while ((object)Obj0 != (object)Obj1); }
-			remove { UpdateHandler Obj0 = updateUpdateLVI, Obj1; do { Obj1 = Obj0; UpdateHandler Obj2 = (UpdateHandler)Delegate.Remove(Obj1, value); Obj0 = System.Threading.Interlocked.CompareExchange<UpdateHandler>(ref updateUpdateLVI, Obj2, Obj1); } while ((object)Obj0 != (object)Obj1); }
+            add { UpdateHandler Obj0 = updateElementsEvent, Obj1; do { Obj1 = Obj0; UpdateHandler Obj2 = (UpdateHandler)Delegate.Combine(Obj1, value); Obj0 = System.Threading.Interlocked.CompareExchange<UpdateHandler>(ref updateElementsEvent, Obj2, Obj1); } while ((object)Obj0 != (object)Obj1); }
+			remove { UpdateHandler Obj0 = updateElementsEvent, Obj1; do { Obj1 = Obj0; UpdateHandler Obj2 = (UpdateHandler)Delegate.Remove(Obj1, value); Obj0 = System.Threading.Interlocked.CompareExchange<UpdateHandler>(ref updateElementsEvent, Obj2, Obj1); } while ((object)Obj0 != (object)Obj1); }
 		}
 		public event StatusHandler UpdateStatus
 		{
@@ -85,10 +85,10 @@ namespace Plugin_VoltageDividerBackwards
 
 		TableLayoutPanel tableLayoutPanel2;
 		GroupBox groupBox2;
-		BelvaTra.UserControls.TextBox.CheckableTextBox tbResistor2;
+		BelvaTra.UserControls.TextBox.CheckableTextBox tbVoltage1;
 		GroupBox groupBox4;
 		BelvaTra.UserControls.TextBox.CheckableTextBox tbResistor4;
-		Label lblResistor2;
+		Label lblVoltage1;
 		CheckBox cbIdent2;
 		Label lblResistor4;
 		GroupBox groupBox1;
@@ -107,7 +107,7 @@ namespace Plugin_VoltageDividerBackwards
 		GroupBox groupBox5;
 		RadioButton rbVoltage1;
 		RadioButton rbVoltage2;
-		PictureBox tbInfo;
+		PictureBox pbInfo;
 		Button btCalculate;
 
 		void InitializeComponent()
@@ -132,12 +132,12 @@ namespace Plugin_VoltageDividerBackwards
 			lblResistor5 = new Label();
 			tbResistor5 = new BelvaTra.UserControls.TextBox.CheckableTextBox();
 			groupBox2 = new GroupBox();
-			tbResistor2 = new BelvaTra.UserControls.TextBox.CheckableTextBox();
-			lblResistor2 = new Label();
+			tbVoltage1 = new BelvaTra.UserControls.TextBox.CheckableTextBox();
+			lblVoltage1 = new Label();
 			groupBox5 = new GroupBox();
 			rbVoltage1 = new RadioButton();
 			rbVoltage2 = new RadioButton();
-			tbInfo = new PictureBox();
+			pbInfo = new PictureBox();
 			btCalculate = new Button();
 			tableLayoutPanel2.SuspendLayout();
 			groupBox6.SuspendLayout();
@@ -147,7 +147,7 @@ namespace Plugin_VoltageDividerBackwards
 			groupBox7.SuspendLayout();
 			groupBox2.SuspendLayout();
 			groupBox5.SuspendLayout();
-			((System.ComponentModel.ISupportInitialize)(tbInfo)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(pbInfo)).BeginInit();
 			SuspendLayout();
 			resources.ApplyResources(tableLayoutPanel2, StringDecoder.Decode(-1647554536));
 			tableLayoutPanel2.Controls.Add(groupBox6, 3, 0);
@@ -157,7 +157,7 @@ namespace Plugin_VoltageDividerBackwards
 			tableLayoutPanel2.Controls.Add(groupBox7, 4, 2);
 			tableLayoutPanel2.Controls.Add(groupBox2, 1, 0);
 			tableLayoutPanel2.Controls.Add(groupBox5, 2, 0);
-			tableLayoutPanel2.Controls.Add(tbInfo, 1, 1);
+			tableLayoutPanel2.Controls.Add(pbInfo, 1, 1);
 			tableLayoutPanel2.Controls.Add(btCalculate, 4, 3);
 			tableLayoutPanel2.Name = StringDecoder.Decode(-1647554536);
 			resources.ApplyResources(groupBox6, StringDecoder.Decode(-1647554560));
@@ -171,7 +171,7 @@ namespace Plugin_VoltageDividerBackwards
 			resources.ApplyResources(tbVoltage2, StringDecoder.Decode(-1647554499));
 			tbVoltage2.Name = StringDecoder.Decode(-1647554499);
 			tbVoltage2.RegexCheck = StringDecoder.Decode(-1647554514);
-			tbVoltage2.KeyUp += new KeyEventHandler(tbIn_Enter);
+			tbVoltage2.KeyUp += new KeyEventHandler(tbIn_KeyUp);
 			resources.ApplyResources(lblVoltage2, StringDecoder.Decode(-1647554092));
 			lblVoltage2.Name = StringDecoder.Decode(-1647554092);
 			resources.ApplyResources(groupBox1, StringDecoder.Decode(-1647554111));
@@ -187,7 +187,7 @@ namespace Plugin_VoltageDividerBackwards
 			resources.ApplyResources(tbResistor1, StringDecoder.Decode(-1647554065));
 			tbResistor1.Name = StringDecoder.Decode(-1647554065);
 			tbResistor1.RegexCheck = StringDecoder.Decode(-1647554152);
-			tbResistor1.KeyUp += new KeyEventHandler(tbIn_Enter);
+			tbResistor1.KeyUp += new KeyEventHandler(tbIn_KeyUp);
 			resources.ApplyResources(groupBox3, StringDecoder.Decode(-1647554172));
 			groupBox3.Controls.Add(lblResistor3);
 			groupBox3.Controls.Add(tbResistor3);
@@ -201,7 +201,7 @@ namespace Plugin_VoltageDividerBackwards
 			resources.ApplyResources(tbResistor3, StringDecoder.Decode(-1647554142));
 			tbResistor3.Name = StringDecoder.Decode(-1647554142);
 			tbResistor3.RegexCheck = StringDecoder.Decode(-1647554152);
-			tbResistor3.KeyUp += new KeyEventHandler(tbIn_Enter);
+			tbResistor3.KeyUp += new KeyEventHandler(tbIn_KeyUp);
 			resources.ApplyResources(groupBox4, StringDecoder.Decode(-1647554209));
 			groupBox4.Controls.Add(cbIdent2);
 			groupBox4.Controls.Add(lblResistor4);
@@ -220,7 +220,7 @@ namespace Plugin_VoltageDividerBackwards
 			resources.ApplyResources(tbResistor4, StringDecoder.Decode(-1647554197));
 			tbResistor4.Name = StringDecoder.Decode(-1647554197);
 			tbResistor4.RegexCheck = StringDecoder.Decode(-1647554152);
-			tbResistor4.KeyUp += new KeyEventHandler(tbIn_Enter);
+			tbResistor4.KeyUp += new KeyEventHandler(tbIn_KeyUp);
 			resources.ApplyResources(groupBox7, StringDecoder.Decode(-1647554204));
 			groupBox7.Controls.Add(cbIdent4);
 			groupBox7.Controls.Add(lblResistor5);
@@ -239,21 +239,21 @@ namespace Plugin_VoltageDividerBackwards
 			resources.ApplyResources(tbResistor5, StringDecoder.Decode(-1647554256));
 			tbResistor5.Name = StringDecoder.Decode(-1647554256);
 			tbResistor5.RegexCheck = StringDecoder.Decode(-1647554152);
-			tbResistor5.KeyUp += new KeyEventHandler(tbIn_Enter);
+			tbResistor5.KeyUp += new KeyEventHandler(tbIn_KeyUp);
 			resources.ApplyResources(groupBox2, StringDecoder.Decode(-1647554259));
-			groupBox2.Controls.Add(tbResistor2);
-			groupBox2.Controls.Add(lblResistor2);
+			groupBox2.Controls.Add(tbVoltage1);
+			groupBox2.Controls.Add(lblVoltage1);
 			groupBox2.Name = StringDecoder.Decode(-1647554259);
 			groupBox2.TabStop = false;
-			tbResistor2.BackColor = System.Drawing.Color.White;
-			tbResistor2.BackColorOk = System.Drawing.Color.White;
-			tbResistor2.BackColorWrong = System.Drawing.Color.OrangeRed;
-			resources.ApplyResources(tbResistor2, StringDecoder.Decode(-1647553826));
-			tbResistor2.Name = StringDecoder.Decode(-1647553826);
-			tbResistor2.RegexCheck = StringDecoder.Decode(-1647554514);
-			tbResistor2.KeyUp += new KeyEventHandler(tbIn_Enter);
-			resources.ApplyResources(lblResistor2, StringDecoder.Decode(-1647553845));
-			lblResistor2.Name = StringDecoder.Decode(-1647553845);
+			tbVoltage1.BackColor = System.Drawing.Color.White;
+			tbVoltage1.BackColorOk = System.Drawing.Color.White;
+			tbVoltage1.BackColorWrong = System.Drawing.Color.OrangeRed;
+			resources.ApplyResources(tbVoltage1, StringDecoder.Decode(-1647553826));
+			tbVoltage1.Name = StringDecoder.Decode(-1647553826);
+			tbVoltage1.RegexCheck = StringDecoder.Decode(-1647554514);
+			tbVoltage1.KeyUp += new KeyEventHandler(tbIn_KeyUp);
+			resources.ApplyResources(lblVoltage1, StringDecoder.Decode(-1647553845));
+			lblVoltage1.Name = StringDecoder.Decode(-1647553845);
 			resources.ApplyResources(groupBox5, StringDecoder.Decode(-1647553852));
 			groupBox5.Controls.Add(rbVoltage1);
 			groupBox5.Controls.Add(rbVoltage2);
@@ -269,12 +269,12 @@ namespace Plugin_VoltageDividerBackwards
 			rbVoltage2.TabStop = true;
 			rbVoltage2.UseVisualStyleBackColor = true;
 			rbVoltage2.CheckedChanged += new EventHandler(rbVoltage2_CheckedChanged);
-			resources.ApplyResources(tbInfo, StringDecoder.Decode(-1647553904));
-			tableLayoutPanel2.SetColumnSpan(tbInfo, 3);
-			tbInfo.Image = ImageResources.InfoImage();
-			tbInfo.Name = StringDecoder.Decode(-1647553904);
-			tableLayoutPanel2.SetRowSpan(tbInfo, 2);
-			tbInfo.TabStop = false;
+			resources.ApplyResources(pbInfo, StringDecoder.Decode(-1647553904));
+			tableLayoutPanel2.SetColumnSpan(pbInfo, 3);
+			pbInfo.Image = ImageResources.InfoImage();
+			pbInfo.Name = StringDecoder.Decode(-1647553904);
+			tableLayoutPanel2.SetRowSpan(pbInfo, 2);
+			pbInfo.TabStop = false;
 			resources.ApplyResources(btCalculate, StringDecoder.Decode(-1647553863));
 			btCalculate.Name = StringDecoder.Decode(-1647553863);
 			btCalculate.UseVisualStyleBackColor = true;
@@ -299,7 +299,7 @@ namespace Plugin_VoltageDividerBackwards
 			groupBox2.PerformLayout();
 			groupBox5.ResumeLayout(false);
 			groupBox5.PerformLayout();
-			((System.ComponentModel.ISupportInitialize)(tbInfo)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(pbInfo)).EndInit();
 			ResumeLayout(false);
 		}
 
@@ -336,7 +336,7 @@ namespace Plugin_VoltageDividerBackwards
 		/// failed field is reset to its default (12, 3.3 or 1000) after an error box, so the boxes
 		/// always hold parseable text when this returns.
 		/// </summary>
-		bool byteAdd()
+		bool CheckInputs()
 		{
 			bool ret = true;
 			// Dots become commas; the voltages below are read with StaticF.ToDouble, so "4.7" and
@@ -344,33 +344,31 @@ namespace Plugin_VoltageDividerBackwards
 			tbVoltage2.Text = tbVoltage2.Text.Replace('.', ',');
 
 			tbResistor1.Text = tbResistor1.Text.Replace('.', ',');
-			tbResistor2.Text = tbResistor2.Text.Replace('.', ',');
+			tbVoltage1.Text = tbVoltage1.Text.Replace('.', ',');
 			tbResistor3.Text = tbResistor3.Text.Replace('.', ',');
 			tbResistor4.Text = tbResistor4.Text.Replace('.', ',');
 			tbResistor5.Text = tbResistor5.Text.Replace('.', ',');
 
-			double in2;
+			double u1;
 			try
 			{
-				// The supply voltage is read from tbResistor2 despite its name; tbVoltage2 holds
-				// the output voltage.
-				in2 = StaticF.ToDouble(tbResistor2.Text);
+				u1 = StaticF.ToDouble(tbVoltage1.Text);
 			}
 			catch
 			{
-				in2 = 12;
+				u1 = 12;
 				MessageBox.Show(String.Format(MessageResources.UnableToParseValue(), StringDecoder.Decode(-1647553938)), MessageResources.ErrorCaption(), MessageBoxButtons.OK, MessageBoxIcon.Error);
 				ret = false;
 			}
 
-			double in1;
+			double u2;
 			try
 			{
-				in1 = StaticF.ToDouble(tbVoltage2.Text);
+				u2 = StaticF.ToDouble(tbVoltage2.Text);
 			}
 			catch
 			{
-				in1 = 3.3;
+				u2 = 3.3;
 				MessageBox.Show(String.Format(MessageResources.UnableToParseValue(), StringDecoder.Decode(-1647553945)), MessageResources.ErrorCaption(), MessageBoxButtons.OK, MessageBoxIcon.Error);
 				ret = false;
 			}
@@ -386,27 +384,25 @@ namespace Plugin_VoltageDividerBackwards
 				MessageBox.Show(String.Format(MessageResources.UnableToParseValue(), StringDecoder.Decode(-1647554020)), MessageResources.ErrorCaption(), MessageBoxButtons.OK, MessageBoxIcon.Error);
 				ret = false;
 			}
-			double r2;
-			try
-			{
-				// Variable names do not follow box numbers: r2 comes from tbResistor4, the
-				// resistor in parallel with tbResistor1, and r4 comes from tbResistor3.
-				r2 = StaticF.ResistorConvert(tbResistor4.Text);
-			}
-			catch
-			{
-				r2 = 1000;
-				MessageBox.Show(String.Format(MessageResources.UnableToParseValue(), StringDecoder.Decode(-1647554027)), MessageResources.ErrorCaption(), MessageBoxButtons.OK, MessageBoxIcon.Error);
-				ret = false;
-			}
 			double r4;
 			try
 			{
-				r4 = StaticF.ResistorConvert(tbResistor3.Text);
+				r4 = StaticF.ResistorConvert(tbResistor4.Text);
 			}
 			catch
 			{
 				r4 = 1000;
+				MessageBox.Show(String.Format(MessageResources.UnableToParseValue(), StringDecoder.Decode(-1647554027)), MessageResources.ErrorCaption(), MessageBoxButtons.OK, MessageBoxIcon.Error);
+				ret = false;
+			}
+			double r3;
+			try
+			{
+				r3 = StaticF.ResistorConvert(tbResistor3.Text);
+			}
+			catch
+			{
+				r3 = 1000;
 				MessageBox.Show(String.Format(MessageResources.UnableToParseValue(), StringDecoder.Decode(-1647554046)), MessageResources.ErrorCaption(), MessageBoxButtons.OK, MessageBoxIcon.Error);
 				ret = false;
 			}
@@ -422,24 +418,24 @@ namespace Plugin_VoltageDividerBackwards
 				ret = false;
 			}
 
-			tbResistor2.Text = in2.ToString(StringDecoder.Decode(-1647554000));
+			tbVoltage1.Text = u1.ToString(StringDecoder.Decode(-1647554000));
 
-			tbVoltage2.Text = in1.ToString(StringDecoder.Decode(-1647554000));
+			tbVoltage2.Text = u2.ToString(StringDecoder.Decode(-1647554000));
 
 			// Written back in the host's resistor format so that the ResistorConvert(string) calls
 			// in btCalculate_Click read the same values again.
 			tbResistor1.Text = StaticF.ResistorConvert(r1, unitResistor);
-			tbResistor4.Text = StaticF.ResistorConvert(r2, unitResistor);
-			tbResistor3.Text = StaticF.ResistorConvert(r4, unitResistor);
+			tbResistor4.Text = StaticF.ResistorConvert(r4, unitResistor);
+			tbResistor3.Text = StaticF.ResistorConvert(r3, unitResistor);
 			tbResistor5.Text = StaticF.ResistorConvert(r5, unitResistor);
 			return ret;
 		}
 
-		void tbIn_Enter(object sender, KeyEventArgs e)
+		void tbIn_KeyUp(object sender, KeyEventArgs e)
 		{
 			// The calculation runs only when Return is pressed and every field parsed. Otherwise
 			// the reset defaults stay visible for the user to correct.
-			if (e.KeyCode == Keys.Return && byteAdd())
+			if (e.KeyCode == Keys.Return && CheckInputs())
 				btCalculate_Click(sender, new EventArgs());
 		}
 
@@ -449,45 +445,45 @@ namespace Plugin_VoltageDividerBackwards
 		/// </summary>
 		void btCalculate_Click(object sender, EventArgs e)
 		{
-			byteAdd();
+			CheckInputs();
 
-			double uResistor1, uResistor2;
+			double rLeg1, rLeg2;
 
 			// An unchecked box means the parallel resistor is used. Effective leg resistance is
 			// R1*R4/(R1+R4); for example, 1000 and 1000 give 500.
 			if (!cbIdent2.Checked)
 			{
-				double uResistor1Temp = StaticF.ResistorConvert(tbResistor1.Text);
-				double uResistor2Temp = StaticF.ResistorConvert(tbResistor4.Text);
-				uResistor1 = uResistor1Temp * uResistor2Temp / (uResistor1Temp + uResistor2Temp);
+				double rMain = StaticF.ResistorConvert(tbResistor1.Text);
+				double rParallel = StaticF.ResistorConvert(tbResistor4.Text);
+				rLeg1 = rMain * rParallel / (rMain + rParallel);
 			}
 			else
-				uResistor1 = StaticF.ResistorConvert(tbResistor1.Text);
+				rLeg1 = StaticF.ResistorConvert(tbResistor1.Text);
 
 			if (!cbIdent4.Checked)
 			{
-				double uResistor1Temp = StaticF.ResistorConvert(tbResistor3.Text);
-				double uResistor2Temp = StaticF.ResistorConvert(tbResistor5.Text);
-				uResistor2 = uResistor1Temp * uResistor2Temp / (uResistor1Temp + uResistor2Temp);
+				double rMain = StaticF.ResistorConvert(tbResistor3.Text);
+				double rParallel = StaticF.ResistorConvert(tbResistor5.Text);
+				rLeg2 = rMain * rParallel / (rMain + rParallel);
 			}
 			else
-				uResistor2 = StaticF.ResistorConvert(tbResistor3.Text);
+				rLeg2 = StaticF.ResistorConvert(tbResistor3.Text);
 
 			if (rbVoltage1.Checked)
 			{
 				double u2 = StaticF.ToDouble(tbVoltage2.Text);
 				// Output mode solves backwards for the supply: U1 = (Ra+Rb)*U2/Rb. For example,
 				// legs of 1000 and 1000 with U2 = 3 give U1 = 6.
-				double u1 = (uResistor1 + uResistor2) * u2 / uResistor2;
+				double u1 = (rLeg1 + rLeg2) * u2 / rLeg2;
 
-				tbResistor2.Text = u1.ToString(StringDecoder.Decode(-1647554000));
+				tbVoltage1.Text = u1.ToString(StringDecoder.Decode(-1647554000));
 			}
 			else if (rbVoltage2.Checked)
 			{
-				double u1 = StaticF.ToDouble(tbResistor2.Text);
+				double u1 = StaticF.ToDouble(tbVoltage1.Text);
 				// Supply mode gives U2 = U1*Rb/(Ra+Rb). For example, U1 = 12 with equal legs gives
 				// 6.
-				double u2 = (uResistor2 / (uResistor1 + uResistor2)) * u1;
+				double u2 = (rLeg2 / (rLeg1 + rLeg2)) * u1;
 
 				tbVoltage2.Text = u2.ToString(StringDecoder.Decode(-1647554000));
 			}
@@ -522,9 +518,9 @@ namespace Plugin_VoltageDividerBackwards
 		/// </summary>
 		void Plugin_VoltageDividerBackwards_Load(object sender, EventArgs e)
 		{
-            if (Gop != null)
+            if (getObjectEvent != null)
             {
-                object retObj = Gop(ObjectEnum.NumberFormat);
+                object retObj = getObjectEvent(ObjectEnum.NumberFormat);
                 if (retObj is string)
                     unitResistor = retObj as string;
                 else
@@ -543,7 +539,7 @@ namespace Plugin_VoltageDividerBackwards
 			tbResistor3.Text = StaticF.ResistorConvert(1000, unitResistor);
 			tbResistor4.Text = StaticF.ResistorConvert(1000, unitResistor);
 			tbResistor5.Text = StaticF.ResistorConvert(1000, unitResistor);
-			tbResistor2.Text = 12.ToString(StringDecoder.Decode(-1647554000));
+			tbVoltage1.Text = 12.ToString(StringDecoder.Decode(-1647554000));
 			tbVoltage2.Text = 3.ToString(StringDecoder.Decode(-1647554000));
 			// Both parallel resistors start excluded, which disables their boxes through the
 			// CheckedChanged handlers.
