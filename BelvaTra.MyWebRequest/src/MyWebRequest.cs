@@ -73,7 +73,7 @@ namespace BelvaTra.MyWebRequest
                 throw new System.Exception(e.Message);
             }
             // strRes is set whenever no exception is thrown, so it is non-null here.
-            return strRes.ToString();
+            return strRes;
         }
 
         /// <summary>

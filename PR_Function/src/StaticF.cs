@@ -99,8 +99,7 @@ namespace PR_Function
                     }
                 }
             }
-            double dValue = ToDouble(sValue) * dFactor;
-            return dValue;
+            return ToDouble(sValue) * dFactor;
         }
 
         // Stringliste in einen String wandeln mit sLineSeperator als Trennung
