@@ -48,8 +48,7 @@ namespace Plugin_SwitchingRegulator
         List<ResistorSearch> resultList = new List<ResistorSearch>();
 
         /// <summary>
-        /// One search hit. valueFB and valueVout hold the R12 and R34 parallel values, not
-        /// voltages.
+        /// One search hit with its R12 and R34 parallel values.
         /// </summary>
         internal sealed class ResistorSearch
         {
@@ -59,8 +58,8 @@ namespace Plugin_SwitchingRegulator
             public Resistor R2 { get; private set; }
             public Resistor R3 { get; private set; }
             public Resistor R4 { get; private set; }
-            public double valueFB { get; set; }
-            public double valueVout { get; set; }
+            public double valueR12 { get; set; }
+            public double valueR34 { get; set; }
 
             /// <summary>
             /// Each resistor is copied, so clearing the search collections after the run does not
@@ -132,7 +131,7 @@ namespace Plugin_SwitchingRegulator
         
         public void SetSelectedItemsToClipboard(List<ListViewItem> list) { ListToClipboard(list); }
 
-        public void SetSelectedItem(ListViewItem item) { ListToClipboard(item); }
+        public void SetSelectedItem(ListViewItem item) { ApplySelectedItem(item); }
 
         public List<string> GetItemsPrintFormated(List<ListViewItem> list) { return ListFormated(list); }
 		
@@ -227,24 +226,24 @@ namespace Plugin_SwitchingRegulator
         /// Copies the value of each searched resistor from the chosen row back into its input
         /// field. Fields 3, 5, 7 and 9 hold R1 to R4.
         /// </summary>
-        private void ListToClipboard(ListViewItem list)
+        private void ApplySelectedItem(ListViewItem item)
         {
             if (rbtnR1Search.Checked)
             {
-                textBoxR1.Text = list.SubItems[3].Text;
+                textBoxR1.Text = item.SubItems[3].Text;
             }
             if (rbtnR2Search.Checked)
             {
-                textBoxR2.Text = list.SubItems[5].Text;
+                textBoxR2.Text = item.SubItems[5].Text;
             }
 
             if (rbtnR3Search.Checked)
             {
-                textBoxR3.Text = list.SubItems[7].Text;
+                textBoxR3.Text = item.SubItems[7].Text;
             }
             if (rbtnR4Search.Checked)
             {
-                textBoxR4.Text = list.SubItems[9].Text;
+                textBoxR4.Text = item.SubItems[9].Text;
             }
         }
 
@@ -424,7 +423,7 @@ namespace Plugin_SwitchingRegulator
         /// <summary>
         /// Runs on Load. Before the host answers, numberFormat stays "Ohm" and EntriesMax stays 100.
         /// </summary>
-        void _GetObjectHandler(object sender, EventArgs e)
+        void _LoadHandler(object sender, EventArgs e)
         {
             // Number format: the decimal separator of numbers and resistor values
             if (GetObject != null)
@@ -1104,12 +1103,9 @@ namespace Plugin_SwitchingRegulator
                                             return;
                                         }
 
-                                        // valueFB receives the R12 combination and valueVout the
-                                        // R34 combination, whatever the FB setting.
-                                        // CalculationFinished reads them with the same meaning.
                                         ResistorSearch container = new ResistorSearch(colR1[i1], colR2[i2], colR3[i3], colR4[i4]);
-                                        container.valueFB = actvalueR12;
-                                        container.valueVout = actvalueR34;
+                                        container.valueR12 = actvalueR12;
+                                        container.valueR34 = actvalueR34;
                                         resultList.Add(container);
                                     }
                                 }
@@ -1204,7 +1200,7 @@ namespace Plugin_SwitchingRegulator
                             // Typical output uses nominal values; fBdiff is its deviation from the
                             // target. For example, 12.12 V against 12 V gives (1212/12) - 100 = 1
                             // %.
-                            Vout4 = Vref * (1 + (resultList[i].valueFB / resultList[i].valueVout));
+                            Vout4 = Vref * (1 + (resultList[i].valueR12 / resultList[i].valueR34));
                             fBdiff = (Vout4 * 100 / Vout) - 100;
                             //    Widerstand Toleranzberechnung in %
                             double r2m;
@@ -1231,7 +1227,7 @@ namespace Plugin_SwitchingRegulator
                         }
                         else
                         {
-                            Vout4 = Vref * (1 + (resultList[i].valueVout / resultList[i].valueFB));
+                            Vout4 = Vref * (1 + (resultList[i].valueR34 / resultList[i].valueR12));
                             fBdiff = (Vout4 * 100 / Vout) - 100;
                             double r2m;
                             // With FB to Vout the gain is 1 + R34/R12, so the tolerance signs are
@@ -1253,7 +1249,7 @@ namespace Plugin_SwitchingRegulator
 
                         
                         // The order of the 11 fields must match GetListViewColumnHeaders.
-                        // ListToTable and ListToClipboard read the fields by these indices.
+                        // ListToTable and ApplySelectedItem read the fields by these indices.
                         string[] addvalue = new string[11];
                         
                     addvalue[0] = StaticF.ToString(Vout4, "0.000 V", numberFormat);
@@ -1905,7 +1901,7 @@ namespace Plugin_SwitchingRegulator
             this.Name = "Plugin_SwitchingRegulator.cs";
             this.ShowHint = DockState.Document;
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this._FormClosingHandler);
-            this.Load += new System.EventHandler(this._GetObjectHandler);
+            this.Load += new System.EventHandler(this._LoadHandler);
             ((System.ComponentModel.ISupportInitialize)(this.pictureBox1)).EndInit();
             this.groupBoxSeries.ResumeLayout(false);
             this.groupBoxSeries.PerformLayout();
